@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Networking;
 using TMPro;
-using DG.Tweening;
 
 /// <summary>
 /// Room lobby. It fetches a room's tables and fills a pool of TableDetail rows. The last instance

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using TMPro;
-using DG.Tweening;
 
 public partial class MenuPanel : MonoBehaviour
 {

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using UnityEngine.Networking;
-using DG.Tweening;
 
 public partial class MenuPanel : MonoBehaviour
 {

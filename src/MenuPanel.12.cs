@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
-using DG.Tweening;
 using System;
 using UnityEngine.UI;
 using UnityEngine.Networking;

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using TMPro;
 using UnityEngine.EventSystems;
 using UnityEngine.Networking;
-using DG.Tweening;
 
 public partial class MenuPanel : MonoBehaviour
 {
@@ -616,5 +615,42 @@ public partial class MenuPanel : MonoBehaviour
     public void MenuSampingGantung()
     {
         StartCoroutine(GantungCoroutine());
+    }
+
+    private IEnumerator LogoutCoroutine()
+    {
+        WWWForm form = new WWWForm();
+        form.AddField("user", AESEncrypt.Encrypt(Username.text));
+
+        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Logout, form);
+        yield return www.SendWebRequest();
+    }
+
+    // Nothing is at stake: the table is left as KeluarMeja leaves it, then the user logs out.
+    private IEnumerator KeluarCoroutine()
+    {
+        yield return KeluarMejaCoroutine(hasil);
+        yield return LogoutCoroutine();
+    }
+
+    // The table stays the user's, and AwalMain resumes it at the next login.
+    private IEnumerator GantungCoroutine()
+    {
+        WWWForm form = new WWWForm();
+        form.AddField("user", AESEncrypt.Encrypt(Username.text));
+        form.AddField("meja", AESEncrypt.Encrypt(Convert.ToString(int.Parse(Meja.text))));
+        form.AddField("deposit", AESEncrypt.Encrypt(AngkaDeposit.text));
+        if (DataGlobal.instance.PilihanTipeGame == "Allnew")
+        {
+            form.AddField("credit", AESEncrypt.Encrypt("0"));
+        }
+        else if (DataGlobal.instance.PilihanTipeGame == "Original")
+        {
+            form.AddField("credit", AESEncrypt.Encrypt(AngkaCredit.text));
+        }
+
+        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Gantung, form);
+        yield return www.SendWebRequest();
+        Application.Quit();
     }
 }

@@ -2,10 +2,8 @@ using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Networking;
-using SimpleJSON;
 using TMPro;
 using UnityEngine.SceneManagement;
-using DG.Tweening;
 using System.Linq.Expressions;
 
 public partial class MenuPanel : MonoBehaviour

@@ -4,7 +4,6 @@ using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
 using System;
-using DG.Tweening;
 using UnityEngine.Networking;
 
 public partial class MenuPanel : MonoBehaviour

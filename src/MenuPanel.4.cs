@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using DG.Tweening;
 using UnityEngine.Networking;
 
 public partial class MenuPanel : MonoBehaviour
@@ -69,6 +68,33 @@ public partial class MenuPanel : MonoBehaviour
             klikknya = bKlik;
         }
         StartCoroutine(masukKartuCoroutine(mousenya, klikknya, jpnya));
+    }
+
+    // Keeps the server's snapshot of the open table current; Update calls it every waitTime.
+    private void masukExt()
+    {
+        if (Meja.text != "")
+        {
+            masukKartu();
+        }
+    }
+
+    // The menu buttons are locked while a round runs and unlocked when it ends.
+    private void TombolNonAktif(bool aktif)
+    {
+        TombolBackground.interactable = aktif;
+        TombolGames.interactable = aktif;
+        TombolMeja.interactable = aktif;
+        TombolPenarikanDeposit.interactable = aktif;
+        TombolTransferDeposit.interactable = aktif;
+        TombolPilihan.interactable = aktif;
+        TombolRoom10c.interactable = aktif;
+        TombolRoom20c.interactable = aktif;
+        TombolRoom50c.interactable = aktif;
+        TombolRoomx2.interactable = aktif;
+        TombolRoomx5.interactable = aktif;
+        TombolRoomx10.interactable = aktif;
+        TombolRoomx20.interactable = aktif;
     }
 
     IEnumerator masukKartuCoroutine(string Mouse, string Klik, string Jp)

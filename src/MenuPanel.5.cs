@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using DG.Tweening;
 using Application = UnityEngine.Application;
 public partial class MenuPanel : MonoBehaviour
 {

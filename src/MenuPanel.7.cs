@@ -1,12 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using DG.Tweening;
 using UnityEngine.SceneManagement;
 using System;
 using System.Security.Cryptography;
 using UnityEngine.Networking;
-using SimpleJSON;
 
 public partial class MenuPanel : MonoBehaviour{
 	private void MasukLimaofAkindJP(){

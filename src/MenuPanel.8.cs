@@ -3,14 +3,11 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleJSON;
-using DG.Tweening;
 using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 using TMPro;
 using System.Collections;
 using UnityEngine.SceneManagement;
-using UnityEngine.UIElements;
 using System.Collections.Generic;
 
 public partial class MenuPanel : MonoBehaviour
@@ -474,7 +471,7 @@ public partial class MenuPanel : MonoBehaviour
         }
 
         form.AddField("colok", AESEncrypt.Encrypt(AngkaFull.text));
-        form.AddField("kartu", AESEncrypt.Encrypt(PilihGame));
+        form.AddField("kartu", AESEncrypt.Encrypt(DataGlobal.instance.PilihanTipeGame));
         form.AddField("port", AESEncrypt.Encrypt(Port));
         form.AddField("status", AESEncrypt.Encrypt(status));
         form.AddField("data", AESEncrypt.Encrypt(data));
@@ -544,7 +541,7 @@ public partial class MenuPanel : MonoBehaviour
         }
 
         form.AddField("colok", AESEncrypt.Encrypt(AngkaFull.text));
-        form.AddField("kartu", AESEncrypt.Encrypt(PilihGame));
+        form.AddField("kartu", AESEncrypt.Encrypt(DataGlobal.instance.PilihanTipeGame));
         form.AddField("port", AESEncrypt.Encrypt(Port));
         form.AddField("win", AESEncrypt.Encrypt(menang.ToString()));
         form.AddField("bet", AESEncrypt.Encrypt(bet.ToString()));

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 using TMPro;
 
 public class TableHistory : MonoBehaviour

@@ -1,0 +1,69 @@
+// Stand-in for the Unity engine (not Unity itself): web requests, sent over real HTTP.
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace UnityEngine.Networking
+{
+    public class DownloadHandler
+    {
+        internal Task<string> reply;
+
+        // The body of the reply; empty while it is on its way or when the request failed.
+        public string text
+        {
+            get { return reply != null && reply.IsCompletedSuccessfully ? reply.Result : ""; }
+        }
+    }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation
+    {
+        internal Task task;
+
+        public override bool isDone
+        {
+            get { return task.IsCompleted; }
+        }
+    }
+
+    public class UnityWebRequest
+    {
+        static readonly HttpClient client = new HttpClient();
+        readonly string url;
+        readonly WWWForm form;
+
+        UnityWebRequest(string url, WWWForm form)
+        {
+            this.url = url;
+            this.form = form;
+        }
+
+        public DownloadHandler downloadHandler { get; } = new DownloadHandler();
+
+        public static UnityWebRequest Get(string uri)
+        {
+            return new UnityWebRequest(uri, null);
+        }
+
+        public static UnityWebRequest Post(string uri, WWWForm formData)
+        {
+            return new UnityWebRequest(uri, formData);
+        }
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            Interlocked.Increment(ref Engine.pendingRequests);
+            downloadHandler.reply = Send();
+            Task done = downloadHandler.reply.ContinueWith(t => Interlocked.Decrement(ref Engine.pendingRequests));
+            return new UnityWebRequestAsyncOperation { task = done };
+        }
+
+        async Task<string> Send()
+        {
+            HttpResponseMessage response = form == null
+                ? await client.GetAsync(url)
+                : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
+            return await response.Content.ReadAsStringAsync();
+        }
+    }
+}
