@@ -1,4 +1,8 @@
+using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -10,6 +14,34 @@ using Xunit;
 // What every test does first: a fresh start of the app, scenes as the example builds them.
 static class Meja
 {
+    public static GameServer.Server Server;
+
+    // The server stand-in, started once on a free port of this machine before DataStatic is read.
+    [ModuleInitializer]
+    internal static void MulaiServer()
+    {
+        TcpListener bebas = new TcpListener(IPAddress.Loopback, 0);
+        bebas.Start();
+        int port = ((IPEndPoint)bebas.LocalEndpoint).Port;
+        bebas.Stop();
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port + "/");
+        Server = new GameServer.Server(7);
+        Server.Start(port);
+    }
+
+    static int nomor;
+
+    // A name no earlier test has registered.
+    public static string NamaBaru()
+    {
+        return "pemain" + ++nomor;
+    }
+
+    public static void Tunggu(Func<bool> sampai)
+    {
+        Assert.True(Engine.Run(sampai, 10f), "timed out");
+    }
+
     public static void Mulai(params string[] scenes)
     {
         Engine.Reset();

@@ -6,9 +6,9 @@ using static Meja;
 // Job 1, the refusals: each field is checked before anything is sent, and shown in its popup.
 public class RegistrasiTest
 {
-    static void IsiSemua(string nomer, int bank)
+    static void IsiSemua(string nomer, int bank, string nama = "budi")
     {
-        Isi("Registrasi/username", "budi");
+        Isi("Registrasi/username", nama);
         Isi("Registrasi/password", "rahasia1");
         Isi("Registrasi/repassword", "rahasia1");
         Isi("Registrasi/namarekening", "Budi Santoso");
@@ -43,5 +43,27 @@ public class RegistrasiTest
         IsiSemua("12345678901234", 1);
         registrasi.CekRegistrasi();
         Assert.Equal("PENULIASAN NOMER REKENING\nMANDIRI\nHANYA MENGGUNAKAN 13 DIGIT", Popup("PeringatanPlay"));
+    }
+
+    // Job 1 to its end: the server takes a new name once, and refuses it the second time.
+    [Fact]
+    public void RegistersANewUsernameOnceAgainstTheServer()
+    {
+        Mulai("Login");
+        RegistrasiLoginScript registrasi = Cari<RegistrasiLoginScript>();
+        string nama = NamaBaru();
+        GameObject loading = Scenes.Object("Registrasi/loading");
+
+        IsiSemua("1234567890", 0, nama);
+        registrasi.CekRegistrasi();
+        Tunggu(() => !loading.activeSelf);
+        Assert.Equal("REGISTRASI BERHASIL\nSILAHKAN LOGIN BEBERAPA SAAT LAGI", Popup("Peringatan"));
+        Assert.Equal("", Scenes.Object("Registrasi/username").GetComponent<InputField>().text);
+        Assert.Equal("", Scenes.Object("Registrasi/nomerrekening").GetComponent<InputField>().text);
+
+        IsiSemua("1234567891", 0, nama);
+        registrasi.CekRegistrasi();
+        Tunggu(() => !loading.activeSelf);
+        Assert.Equal("USERNAME SUDAH ADA YANG MENGGUNAKAN\nSILAHKAN MEMILIH USERNAME LAIN", Popup("Peringatan"));
     }
 }
