@@ -35,7 +35,7 @@ public static class Scenes
 
     const string Angka = "0A23456789JQK";
 
-    static Dictionary<string, Object> objects;
+    static Dictionary<string, Object> objects = new Dictionary<string, Object>();
     static Transform parent;
 
     public static void Register()
@@ -48,6 +48,7 @@ public static class Scenes
     {
         objects = new Dictionary<string, Object>();
         Build<DataGlobal>("DataGlobal", "").PilihanBackground = "OR";
+        Build<LoginScript>("Login", "Login/");
         Build<RegistrasiLoginScript>("RegistrasiLogin", "Registrasi/");
         Popup<Peringatan>();
         Bank();
@@ -128,6 +129,12 @@ public static class Scenes
         Build<T>(nama, "");
         Child(nama + "Text", Object(nama + "Canvas"));
         Object(nama + "Canvas").SetActive(false);
+    }
+
+    // An object of the current scene, or null.
+    public static GameObject Find(string nama)
+    {
+        return objects.TryGetValue(nama, out Object o) ? o as GameObject : null;
     }
 
     // A prefab stays out of play until it is cloned: its root is inactive and its parts are its
@@ -259,6 +266,11 @@ public static class Scenes
         if (type == typeof(GameObject))
         {
             return go;
+        }
+        if (type == typeof(Button) && go.GetComponent<Image>() == null)
+        {
+            // A button is drawn by its Image.
+            go.AddComponent<Image>();
         }
         object[] none = new object[0];
         return (Object)(typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(go, none)

@@ -1,3 +1,4 @@
+extern alias server;
 using System;
 using System.Linq;
 using System.Net;
@@ -14,7 +15,7 @@ using Xunit;
 // What every test does first: a fresh start of the app, scenes as the example builds them.
 static class Meja
 {
-    public static GameServer.Server Server;
+    public static server::GameServer.Server Server;
 
     // The server stand-in, started once on a free port of this machine before DataStatic is read.
     [ModuleInitializer]
@@ -25,7 +26,7 @@ static class Meja
         int port = ((IPEndPoint)bebas.LocalEndpoint).Port;
         bebas.Stop();
         Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port + "/");
-        Server = new GameServer.Server(7);
+        Server = new server::GameServer.Server(7);
         Server.Start(port);
     }
 
@@ -37,6 +38,36 @@ static class Meja
         return "pemain" + ++nomor;
     }
 
+    // An account on the server with this deposit, set up as the server's own records would be.
+    public static string Daftar(int deposit)
+    {
+        string nama = NamaBaru();
+        Kirim("Registrasi", "username", nama, "password", "rahasia1", "nomerrekening", nama);
+        Kirim("Pembukuan", "user", nama, "deposit", deposit.ToString());
+        return nama;
+    }
+
+    public static string Kirim(string alamat, params string[] isi)
+    {
+        System.Collections.Generic.Dictionary<string, string> form = new System.Collections.Generic.Dictionary<string, string>();
+        for (int i = 0; i < isi.Length; i += 2)
+        {
+            form[isi[i]] = AESEncrypt.Encrypt(isi[i + 1]);
+        }
+        return Server.Jawab(alamat, form);
+    }
+
+    // The player logs in through the login scene, and the game scene is up.
+    public static void Masuk(string nama, string password = "rahasia1")
+    {
+        Mulai("Login");
+        Isi("Login/username", nama);
+        Isi("Login/password", password);
+        Cari<LoginScript>().CekLogin();
+        Tunggu(() => MenuPanel.instance != null && MenuPanel.instance.gameObject.activeInHierarchy || Popup("Peringatan") != null);
+        Engine.Run(null, 0.5f);
+    }
+
     public static void Tunggu(Func<bool> sampai)
     {
         Assert.True(Engine.Run(sampai, 10f), "timed out");
@@ -46,6 +77,7 @@ static class Meja
     {
         Engine.Reset();
         Scenes.Register();
+        MenuPanel.instance = null;
         foreach (string scene in scenes)
         {
             SceneManager.LoadScene(scene);
