@@ -85,9 +85,12 @@ static class Meja
         }
     }
 
+    // The script on an active object, or on an inactive one when none is active, as the example
+    // finds it.
     public static T Cari<T>() where T : Component
     {
-        return Engine.Objects.Select(g => g.GetComponent<T>()).First(c => c != null && c.gameObject.activeInHierarchy);
+        T[] semua = Engine.Objects.Select(g => g.GetComponent<T>()).Where(c => c != null).ToArray();
+        return semua.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? semua.First();
     }
 
     public static void Isi(string nama, string teks)
