@@ -64,6 +64,12 @@ public static class Program
                 int titik = arg.LastIndexOf('.');
                 Component c = Komponen(arg.Substring(0, titik));
                 MethodInfo m = c.GetType().GetMethod(arg.Substring(titik + 1), BindingFlags.Public | BindingFlags.Instance);
+                Button tombol = Scenes.Tombol(c, m.Name);
+                if (tombol != null && !(tombol.gameObject.activeInHierarchy && tombol.enabled && tombol.interactable))
+                {
+                    Console.WriteLine("(" + tombol.name + " can't be pressed now)");
+                    break;
+                }
                 m.Invoke(c, m.GetParameters().Length == 1 ? new object[] { int.Parse(sisa) } : null);
                 Tunggu(0f);
                 break;

@@ -33,6 +33,20 @@ public static class Scenes
         ["TombolColokSprites"] = 2, ["TombolBigSmallSprites"] = 2, ["TombolTakeExitSprites"] = 2,
     };
 
+    // The buttons whose onClick calls these handlers.
+    static readonly Dictionary<string, string> OnClick = new Dictionary<string, string>
+    {
+        ["ChangeGamesOriginal"] = "TombolOriginal", ["ChangeGamesAllNew"] = "TombolAllNew",
+        ["ActivateWindowRoom10c"] = "TombolRoom10c", ["ActivateWindowRoom20c"] = "TombolRoom20c",
+        ["ActivateWindowRoom50c"] = "TombolRoom50c", ["ActivateWindowRoomx2"] = "TombolRoomx2",
+        ["ActivateWindowRoomx5"] = "TombolRoomx5", ["ActivateWindowRoomx10"] = "TombolRoomx10",
+        ["ActivateWindowRoomx20"] = "TombolRoomx20", ["UbahColok"] = "TombolColok", ["bet"] = "TombolBetCollect",
+        ["deal"] = "TombolDeal", ["MulaiBigSmall"] = "TombolBigSmall", ["TombolBigSmall_Big"] = "TombolBigSmallBig",
+        ["TombolBigSmall_Small"] = "TombolBigSmallSmall", ["ExitBigSmall"] = "TombolBigSmallExit",
+        ["CoinPlus"] = "TombolCoinPlus", ["CoinMinus"] = "TombolCoinMinus", ["KeluarMeja"] = "TombolHome",
+        ["MenuSampingGantung"] = "TombolGantung",
+    };
+
     const string Angka = "0A23456789JQK";
 
     static Dictionary<string, Object> objects = new Dictionary<string, Object>();
@@ -129,6 +143,16 @@ public static class Scenes
         Build<T>(nama, "");
         Child(nama + "Text", Object(nama + "Canvas"));
         Object(nama + "Canvas").SetActive(false);
+    }
+
+    // The button that calls this handler of the script, if one does.
+    public static Button Tombol(Component script, string handler)
+    {
+        if (script is TableHistory)
+        {
+            return script.GetComponent<Button>();
+        }
+        return OnClick.TryGetValue(handler, out string nama) ? Find(nama)?.GetComponent<Button>() : null;
     }
 
     // An object of the current scene, or null.

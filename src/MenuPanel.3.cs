@@ -83,7 +83,7 @@ public partial class MenuPanel : MonoBehaviour
     private void BackgroundAktif()
     {
         BackgroundLogoPlay.gameObject.SetActive(false);
-        if (DataGlobal.instance.PilihanTipeGame == "AllNew")
+        if (DataGlobal.instance.PilihanTipeGame == "Allnew")
         {
             BackgroundHasilPlay.gameObject.SetActive(false);
             BackgroundHasilPlay.sprite = null;
@@ -369,6 +369,40 @@ public partial class MenuPanel : MonoBehaviour
         {
             TombolCoinMinus.interactable = true;
         }
+    }
+
+    //? Coin In: one stake of deposit into credit, or the whole credits the deposit still holds
+    public void CoinPlus()
+    {
+        Kali = int.Parse(lbKali);
+        NilaiDeposit = int.Parse(AngkaDeposit.text);
+        NilaiCredit = int.Parse(AngkaCredit.text);
+        int indexbPlay = int.Parse(bPlay);
+        if (NilaiDeposit < indexbPlay * Kali)
+        {
+            indexbPlay = NilaiDeposit / Kali;
+        }
+        AngkaCredit.text = Convert.ToString(NilaiCredit + indexbPlay);
+        AngkaDeposit.text = Convert.ToString(NilaiDeposit - (indexbPlay * Kali));
+        OnOffCoinInOut();
+        OnOffTombolBetCollect();
+    }
+
+    //? Coin Out: one stake of credit back into deposit, or what is left of it
+    public void CoinMinus()
+    {
+        Kali = int.Parse(lbKali);
+        NilaiDeposit = int.Parse(AngkaDeposit.text);
+        NilaiCredit = int.Parse(AngkaCredit.text);
+        int indexbPlay = int.Parse(bPlay);
+        if (NilaiCredit < indexbPlay)
+        {
+            indexbPlay = NilaiCredit;
+        }
+        AngkaCredit.text = Convert.ToString(NilaiCredit - indexbPlay);
+        AngkaDeposit.text = Convert.ToString(NilaiDeposit + (indexbPlay * Kali));
+        OnOffCoinInOut();
+        OnOffTombolBetCollect();
     }
 
     //? Saat Play Utama

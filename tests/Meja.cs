@@ -16,18 +16,45 @@ using Xunit;
 static class Meja
 {
     public static server::GameServer.Server Server;
+    static int port;
 
-    // The server stand-in, started once on a free port of this machine before DataStatic is read.
+    // The server stand-in, started on a free port of this machine before DataStatic is read.
     [ModuleInitializer]
     internal static void MulaiServer()
     {
         TcpListener bebas = new TcpListener(IPAddress.Loopback, 0);
         bebas.Start();
-        int port = ((IPEndPoint)bebas.LocalEndpoint).Port;
+        port = ((IPEndPoint)bebas.LocalEndpoint).Port;
         bebas.Stop();
         Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port + "/");
-        Server = new server::GameServer.Server(7);
+        ServerBaru(7);
+    }
+
+    static void ServerBaru(int seed)
+    {
+        Server?.Stop();
+        Server = new server::GameServer.Server(seed);
         Server.Start(port);
+    }
+
+    // A fresh server whose first hand at a table has this code: its seed is found by asking a
+    // scratch server with the same seed for that hand.
+    public static void Tangan(string kode)
+    {
+        for (int seed = 1; ; seed++)
+        {
+            server::GameServer.Server coba = Server;
+            Server = new server::GameServer.Server(seed);
+            string nama = Daftar(0);
+            string hand = AESEncrypt.Decrypt(System.Text.Json.JsonDocument.Parse(Kirim("MasukMeja", "user", nama, "meja", "001"))
+                .RootElement.GetProperty("Meja")[0].GetProperty("data").GetString());
+            Server = coba;
+            if (hand.Split(' ')[1] == kode)
+            {
+                ServerBaru(seed);
+                return;
+            }
+        }
     }
 
     static int nomor;
