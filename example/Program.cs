@@ -41,6 +41,10 @@ public static class Program
                 Console.WriteLine((e.InnerException ?? e).Message);
             }
         }
+        if (Engine.Ended)
+        {
+            Console.WriteLine("(the app has closed)");
+        }
     }
 
     public static void Perintah(string baris)

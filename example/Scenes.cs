@@ -61,7 +61,8 @@ public static class Scenes
     static void Login()
     {
         objects = new Dictionary<string, Object>();
-        Build<DataGlobal>("DataGlobal", "").PilihanBackground = "OR";
+        GameObject global = Object("DataGlobal");
+        Wire(Set(global.AddComponent<DataGlobal>(), ("audioSource", global.AddComponent<AudioSource>())), "").PilihanBackground = "OR";
         Build<LoginScript>("Login", "Login/");
         Build<RegistrasiLoginScript>("RegistrasiLogin", "Registrasi/");
         Popup<Peringatan>();
@@ -219,7 +220,7 @@ public static class Scenes
 
     // Fills the serialized fields the scene file would: references by name, empty strings, lists
     // and serializable classes.
-    static void Wire(Component c, string awalan)
+    static T Wire<T>(T c, string awalan) where T : Component
     {
         for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
         {
@@ -254,6 +255,7 @@ public static class Scenes
                 }
             }
         }
+        return c;
     }
 
     // Card sprites are named as the protocol writes the card: club[1] is "cA", club[0] is "c0".

@@ -6,53 +6,6 @@ using static Meja;
 // Jobs 7 to 15: a round at the table, in both layouts.
 public class BabakTest
 {
-    static MenuPanel menu;
-    static string nama;
-
-    // A fresh player with this deposit sits at the first table of the room; the first hand there
-    // has this code.
-    static void Duduk(string kode, bool original, string room = "10c", int deposit = 1000)
-    {
-        Tangan(kode);
-        nama = Daftar(deposit);
-        Masuk(nama);
-        SelectGameTypeScript layar = Cari<SelectGameTypeScript>();
-        if (original)
-        {
-            layar.ChangeGamesOriginal();
-        }
-        else
-        {
-            layar.ChangeGamesAllNew();
-        }
-        menu = MenuPanel.instance;
-        AllTable allTable = Cari<AllTable>();
-        typeof(AllTable).GetMethod("ActivateWindowRoom" + room).Invoke(allTable, null);
-        Tunggu(() => allTable.DetailTable.Count > 0 && allTable.DetailTable[0].gameObject.activeSelf);
-        allTable.DetailTable[0].SelectMeja();
-        Tunggu(() => menu.Meja.text != "");
-        Engine.Run(null, 0.5f);
-    }
-
-    // A value the panel keeps to itself.
-    static object Lihat(string field)
-    {
-        return typeof(MenuPanel).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(menu);
-    }
-
-    // The seven cards of the table's row, a dimmed one in brackets.
-    static string Kartu(int dari = 1)
-    {
-        SpriteRenderer[] kartu = (SpriteRenderer[])Lihat("Kartu");
-        return string.Join(" ", kartu.Skip(dari).Take(7).Select(k => k.sprite == null ? "--" : k.color.Equals(Color.white) ? k.sprite.name : "(" + k.sprite.name + ")"));
-    }
-
-    static void Tekan(UnityEngine.UI.Button tombol, System.Action handler)
-    {
-        Tunggu(() => tombol.interactable && tombol.gameObject.activeInHierarchy);
-        handler();
-    }
-
     [Fact]
     public void ColokCyclesBeforeTheBetAndIsStoredOnTheServer()
     {
@@ -64,17 +17,6 @@ public class BabakTest
 
         menu.bet();
         Assert.False(menu.TombolColok.interactable);
-    }
-
-    static string Hand(int dari, int sampai)
-    {
-        string[] b = { menu.bSatu, menu.bDua, menu.bTiga, menu.bEmpat, menu.bLima, menu.bEnam, menu.bTujuh };
-        return string.Join(" ", b.Select((k, i) => i + 1 >= dari && i + 1 <= sampai ? k : "--"));
-    }
-
-    static void Bet()
-    {
-        Tekan(menu.TombolBetCollect, menu.bet);
     }
 
     [Fact]

@@ -1,8 +1,10 @@
 extern alias server;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
@@ -30,7 +32,7 @@ static class Meja
         ServerBaru(7);
     }
 
-    static void ServerBaru(int seed)
+    public static void ServerBaru(int seed)
     {
         Server?.Stop();
         Server = new server::GameServer.Server(seed);
@@ -76,7 +78,7 @@ static class Meja
 
     public static string Kirim(string alamat, params string[] isi)
     {
-        System.Collections.Generic.Dictionary<string, string> form = new System.Collections.Generic.Dictionary<string, string>();
+        Dictionary<string, string> form = new Dictionary<string, string>();
         for (int i = 0; i < isi.Length; i += 2)
         {
             form[isi[i]] = AESEncrypt.Encrypt(isi[i + 1]);
@@ -93,11 +95,12 @@ static class Meja
         Cari<LoginScript>().CekLogin();
         Tunggu(() => MenuPanel.instance != null && MenuPanel.instance.gameObject.activeInHierarchy || Popup("Peringatan") != null);
         Engine.Run(null, 0.5f);
+        menu = MenuPanel.instance;
     }
 
-    public static void Tunggu(Func<bool> sampai)
+    public static void Tunggu(Func<bool> sampai, float detik = 10f)
     {
-        Assert.True(Engine.Run(sampai, 10f), "timed out");
+        Assert.True(Engine.Run(sampai, detik), "timed out");
     }
 
     public static void Mulai(params string[] scenes)
@@ -129,5 +132,62 @@ static class Meja
     public static string Popup(string nama)
     {
         return Scenes.Object(nama + "Canvas").activeSelf ? Scenes.Object(nama + "Text").GetComponent<TextMeshProUGUI>().text : null;
+    }
+
+    public static MenuPanel menu;
+    public static string nama;
+
+    // A fresh player with this deposit sits at the first table of the room; the first hand there
+    // has this code.
+    public static void Duduk(string kode, bool original, string room = "10c", int deposit = 1000)
+    {
+        Tangan(kode);
+        nama = Daftar(deposit);
+        Masuk(nama);
+        SelectGameTypeScript layar = Cari<SelectGameTypeScript>();
+        if (original)
+        {
+            layar.ChangeGamesOriginal();
+        }
+        else
+        {
+            layar.ChangeGamesAllNew();
+        }
+        AllTable allTable = Cari<AllTable>();
+        typeof(AllTable).GetMethod("ActivateWindowRoom" + room).Invoke(allTable, null);
+        Tunggu(() => allTable.DetailTable.Count > 0 && allTable.DetailTable[0].gameObject.activeSelf);
+        allTable.DetailTable[0].SelectMeja();
+        Tunggu(() => menu.Meja.text != "");
+        Engine.Run(null, 0.5f);
+    }
+
+    // A value the panel keeps to itself.
+    public static object Lihat(string field)
+    {
+        return typeof(MenuPanel).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+    }
+
+    // The seven cards of the table's row, a dimmed one in brackets.
+    public static string Kartu(int dari = 1)
+    {
+        SpriteRenderer[] kartu = (SpriteRenderer[])Lihat("Kartu");
+        return string.Join(" ", kartu.Skip(dari).Take(7).Select(k => k.sprite == null ? "--" : k.color.Equals(Color.white) ? k.sprite.name : "(" + k.sprite.name + ")"));
+    }
+
+    public static void Tekan(Button tombol, Action handler)
+    {
+        Tunggu(() => tombol.interactable && tombol.gameObject.activeInHierarchy);
+        handler();
+    }
+
+    public static string Hand(int dari, int sampai)
+    {
+        string[] b = { menu.bSatu, menu.bDua, menu.bTiga, menu.bEmpat, menu.bLima, menu.bEnam, menu.bTujuh };
+        return string.Join(" ", b.Select((k, i) => i + 1 >= dari && i + 1 <= sampai ? k : "--"));
+    }
+
+    public static void Bet()
+    {
+        Tekan(menu.TombolBetCollect, menu.bet);
     }
 }

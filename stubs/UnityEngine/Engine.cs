@@ -372,7 +372,7 @@ namespace UnityEngine
                 Log(new InvalidOperationException("Coroutine couldn't be started because the the game object '" + b.name + "' is inactive!"));
                 return null;
             }
-            Coroutine c = new Coroutine { onQuit = quitting || quitRequested };
+            Coroutine c = new Coroutine { onQuit = quitting };
             c.stack.Push(routine);
             b.coroutines.Add(c);
             Resume(b, c);
