@@ -47,7 +47,7 @@ public static class Program
         }
     }
 
-    public static void Perintah(string baris)
+    static void Perintah(string baris)
     {
         string[] p = baris.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         string kata = p.Length > 0 ? p[0] : "";
@@ -67,7 +67,8 @@ public static class Program
             case "press":
                 int titik = arg.LastIndexOf('.');
                 Component c = Komponen(arg.Substring(0, titik));
-                MethodInfo m = c.GetType().GetMethod(arg.Substring(titik + 1), BindingFlags.Public | BindingFlags.Instance);
+                MethodInfo m = c.GetType().GetMethod(arg.Substring(titik + 1), BindingFlags.Public | BindingFlags.Instance)
+                    ?? throw new ArgumentException("no handler " + arg);
                 Button tombol = Scenes.Tombol(c, m.Name);
                 if (tombol != null && !(tombol.gameObject.activeInHierarchy && tombol.enabled && tombol.interactable))
                 {
@@ -94,7 +95,7 @@ public static class Program
     }
 
     // Runs the frames; a popup that opens is printed, and closed as the player presses its OK.
-    public static void Tunggu(float detik)
+    static void Tunggu(float detik)
     {
         Lihat();
         Engine.Run(Lihat, detik);

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public sealed class Invocation
+        internal sealed class Invocation
         {
             internal MethodInfo method;
             internal float next, rate;
@@ -30,7 +30,7 @@ namespace UnityEngine
         // Game time: each frame advances it by Step seconds.
         public static float Step = 0.02f;
         public static float time { get; private set; }
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         // Exceptions from scripts are printed and the loop goes on, as Unity's console logs them.
         public static Action<Exception> Log = e => Console.Error.WriteLine(e);

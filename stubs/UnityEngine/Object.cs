@@ -27,11 +27,6 @@ namespace UnityEngine
         {
             Engine.KeepOnLoad(target);
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public sealed class GameObject : Object
