@@ -142,7 +142,8 @@ public static class Program
         List<Component> semua = Engine.Objects.Select(g => (Component)get.Invoke(g, null)).Where(c => c != null).ToList();
         List<Component> aktif = semua.Where(c => c.gameObject.activeInHierarchy).ToList();
         int i = m.Groups[2].Success ? int.Parse(m.Groups[2].Value) : 0;
-        return (aktif.Count > 0 ? aktif : semua)[i];
+        List<Component> pilihan = aktif.Count > 0 ? aktif : semua;
+        return i < pilihan.Count ? pilihan[i] : throw new ArgumentException("no " + nama + " in this scene");
     }
 
     static object Field(string nama)
