@@ -316,17 +316,23 @@ namespace UnityEngine
             }
         }
 
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
         static MethodInfo Find(Type type, string name)
         {
+            if (methods.TryGetValue((type, name), out MethodInfo found))
+            {
+                return found;
+            }
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                MethodInfo m = t.GetMethod(name, Members | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null)
+                found = t.GetMethod(name, Members | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (found != null)
                 {
-                    return m;
+                    break;
                 }
             }
-            return null;
+            return methods[(type, name)] = found;
         }
 
         static void Message(MonoBehaviour b, string name)
