@@ -137,25 +137,31 @@ static class Meja
     public static MenuPanel menu;
     public static string nama;
 
+    // The player logs in, chooses the layout and opens a room.
+    public static AllTable BukaRoom(string pemain, bool original, string room)
+    {
+        Masuk(pemain);
+        if (original)
+        {
+            Cari<SelectGameTypeScript>().ChangeGamesOriginal();
+        }
+        else
+        {
+            Cari<SelectGameTypeScript>().ChangeGamesAllNew();
+        }
+        AllTable allTable = Cari<AllTable>();
+        typeof(AllTable).GetMethod("ActivateWindowRoom" + room).Invoke(allTable, null);
+        Tunggu(() => allTable.DetailTable.Count > 0 && allTable.DetailTable[0].gameObject.activeSelf);
+        return allTable;
+    }
+
     // A fresh player with this deposit sits at the first table of the room; the first hand there
     // has this code.
     public static void Duduk(string kode, bool original, string room = "10c", int deposit = 1000)
     {
         Tangan(kode);
         nama = Daftar(deposit);
-        Masuk(nama);
-        SelectGameTypeScript layar = Cari<SelectGameTypeScript>();
-        if (original)
-        {
-            layar.ChangeGamesOriginal();
-        }
-        else
-        {
-            layar.ChangeGamesAllNew();
-        }
-        AllTable allTable = Cari<AllTable>();
-        typeof(AllTable).GetMethod("ActivateWindowRoom" + room).Invoke(allTable, null);
-        Tunggu(() => allTable.DetailTable.Count > 0 && allTable.DetailTable[0].gameObject.activeSelf);
+        AllTable allTable = BukaRoom(nama, original, room);
         allTable.DetailTable[0].SelectMeja();
         Tunggu(() => menu.Meja.text != "");
         Engine.Run(null, 0.5f);

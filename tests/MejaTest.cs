@@ -21,24 +21,6 @@ public class MejaTest
         return lain;
     }
 
-    // The player, logged in with this deposit, opens a room of the chosen layout.
-    static AllTable BukaRoom(int deposit, bool original, string room)
-    {
-        Masuk(Daftar(deposit));
-        if (original)
-        {
-            Cari<SelectGameTypeScript>().ChangeGamesOriginal();
-        }
-        else
-        {
-            Cari<SelectGameTypeScript>().ChangeGamesAllNew();
-        }
-        AllTable allTable = Cari<AllTable>();
-        typeof(AllTable).GetMethod("ActivateWindowRoom" + room).Invoke(allTable, null);
-        Tunggu(() => allTable.DetailTable.Count > 0 && allTable.DetailTable[0].gameObject.activeSelf);
-        return allTable;
-    }
-
     static TableDetail Baris(AllTable allTable, string meja)
     {
         return allTable.DetailTable.First(t => t.meja.text == meja);
@@ -65,7 +47,7 @@ public class MejaTest
     public void RoomRowsShowTablesAndTheirHistory()
     {
         DuaBabak(69);
-        AllTable allTable = BukaRoom(100, false, "x20");
+        AllTable allTable = BukaRoom(Daftar(100), false, "x20");
 
         Assert.Equal(10, allTable.DetailTable.Count(t => t.gameObject.activeSelf));
         TableDetail baris = Baris(allTable, "069");
@@ -81,7 +63,7 @@ public class MejaTest
     public void HistoryShowsARoundWithItsCardsAndTheTwoLeftOutDimmed()
     {
         string lain = DuaBabak(70);
-        AllTable allTable = BukaRoom(100, false, "x20");
+        AllTable allTable = BukaRoom(Daftar(100), false, "x20");
         HistoryDetail historyDetail = HistoryDetail.instance;
 
         Baris(allTable, "070").SelectHistory();
@@ -107,7 +89,7 @@ public class MejaTest
     [Fact]
     public void SittingDownTakesTheTableAndMovingLeavesTheOldOne()
     {
-        AllTable allTable = BukaRoom(1000, false, "x10");
+        AllTable allTable = BukaRoom(Daftar(1000), false, "x10");
         Baris(allTable, "053").SelectMeja();
         MenuPanel menu = MenuPanel.instance;
         Tunggu(() => menu.Meja.text == "053");
@@ -133,11 +115,11 @@ public class MejaTest
     [Fact]
     public void SittingDownIsRefusedWithoutDepositWithCreditLeftOrAtATableInUse()
     {
-        AllTable allTable = BukaRoom(0, false, "x10");
+        AllTable allTable = BukaRoom(Daftar(0), false, "x10");
         Baris(allTable, "055").SelectMeja();
         Assert.Equal("DEPOSIT TIDAK CUKUP\nSILAHKAN ISI DEPOSIT TERLEBIH DAHULU", Popup("PeringatanPlay"));
 
-        allTable = BukaRoom(100, true, "x10");
+        allTable = BukaRoom(Daftar(100), true, "x10");
         MenuPanel.instance.AngkaCredit.text = "5";
         Baris(allTable, "055").SelectMeja();
         Assert.Equal("TIDAK BISA MASUK MEJA\nSILAHKAN 0 KREDIT TERLEBIH DAHULU", Popup("PeringatanPlay"));
