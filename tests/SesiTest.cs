@@ -12,6 +12,7 @@ public class SesiTest
     {
         ServerBaru(1);
         Masuk(Daftar(100));
+        Tunggu(() => Popup("PesanPertama") != null);
         Assert.Equal("SELAMAT DATANG\nSELAMAT BERMAIN DAN SEMOGA BERUNTUNG", Popup("PesanPertama"));
         TextMeshProUGUI ticker = Scenes.Object("TextBerjalan").GetComponent<TextMeshProUGUI>();
         string pertama = ticker.text;

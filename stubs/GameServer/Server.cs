@@ -111,6 +111,8 @@ namespace GameServer
                 }
                 byte[] bytes = Encoding.UTF8.GetBytes(jawab);
                 context.Response.ContentType = "text/plain; charset=utf-8";
+                // No connection outlives its reply, so none is left open to a server that a test restarts.
+                context.Response.KeepAlive = false;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
