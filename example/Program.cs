@@ -132,18 +132,13 @@ public static class Program
         return Regex.Replace(teks, "<[^>]*>", "").Replace("\n", " / ");
     }
 
-    // The i-th script of that name on an active object, or the script on an inactive one when
-    // none is active.
+    // The script written as Name or Name[i].
     static Component Komponen(string nama)
     {
         Match m = Regex.Match(nama, @"^(\w+)(?:\[(\d+)\])?$");
         Type type = typeof(MenuPanel).Assembly.GetType(m.Groups[1].Value) ?? throw new ArgumentException("no script " + nama);
-        MethodInfo get = typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type);
-        List<Component> semua = Engine.Objects.Select(g => (Component)get.Invoke(g, null)).Where(c => c != null).ToList();
-        List<Component> aktif = semua.Where(c => c.gameObject.activeInHierarchy).ToList();
         int i = m.Groups[2].Success ? int.Parse(m.Groups[2].Value) : 0;
-        List<Component> pilihan = aktif.Count > 0 ? aktif : semua;
-        return i < pilihan.Count ? pilihan[i] : throw new ArgumentException("no " + nama + " in this scene");
+        return Scenes.Cari(type, i) ?? throw new ArgumentException("no " + nama + " in this scene");
     }
 
     static object Field(string nama)

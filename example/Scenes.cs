@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using TMPro;
 using UnityEngine;
@@ -154,6 +155,17 @@ public static class Scenes
             return script.GetComponent<Button>();
         }
         return OnClick.TryGetValue(handler, out string nama) ? Find(nama)?.GetComponent<Button>() : null;
+    }
+
+    // The i-th script of this type on an active object, or on an inactive one when none is
+    // active; null when there is none.
+    public static Component Cari(Type type, int i = 0)
+    {
+        MethodInfo get = typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type);
+        List<Component> semua = Engine.Objects.Select(g => (Component)get.Invoke(g, null)).Where(c => c != null).ToList();
+        List<Component> aktif = semua.Where(c => c.gameObject.activeInHierarchy).ToList();
+        List<Component> pilihan = aktif.Count > 0 ? aktif : semua;
+        return i < pilihan.Count ? pilihan[i] : null;
     }
 
     // An object of the current scene, or null.

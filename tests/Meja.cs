@@ -115,12 +115,10 @@ static class Meja
         }
     }
 
-    // The script on an active object, or on an inactive one when none is active, as the example
-    // finds it.
+    // The script as the example finds it.
     public static T Cari<T>() where T : Component
     {
-        T[] semua = Engine.Objects.Select(g => g.GetComponent<T>()).Where(c => c != null).ToArray();
-        return semua.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? semua.First();
+        return (T)Scenes.Cari(typeof(T));
     }
 
     public static void Isi(string nama, string teks)
