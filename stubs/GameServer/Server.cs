@@ -328,7 +328,7 @@ namespace GameServer
             string kode = menang ? f["status"] : int.Parse(win) > 0 ? hand[hand.Length - 2].Replace("NJ", "") : "/";
             if (menang)
             {
-                pemenang.Add(f["keterangan"]);
+                pemenang.Add(f["keterangan"].Replace(" # ", " "));
             }
             m.Histori.Insert(0, new[]
             {
