@@ -124,7 +124,8 @@ public static class Scenes
             "JP3ofAKing", "JP2Pairs", "JPAcePair", "BackgroundRoyalFlush", "BackgroundFiveOfKind", "BackgroundStraightFlush",
             "BackgroundFourOfKind", "BackgroundFullHouse", "BackgroundFlush", "BackgroundStraight", "BackgroundThreeOfKind",
             "BackgroundTwoPairs", "BackgroundAcePair", "JP", "NilaiBonus", "BackgroundNilaiBonus", "HasilWin",
-            "TombolBigSmallExit", "TombolBigSmallBig", "TombolBigSmallSmall" })
+            "TombolBigSmallExit", "TombolBigSmallBig", "TombolBigSmallSmall", "TombolCoinPlus", "TombolCoinMinus", "Credit",
+            "AngkaCredit" })
         {
             Object(nama).SetActive(false);
         }

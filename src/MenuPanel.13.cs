@@ -633,9 +633,11 @@ public partial class MenuPanel : MonoBehaviour
         yield return LogoutCoroutine();
     }
 
-    // The table stays the user's, and AwalMain resumes it at the next login.
+    // The table stays the user's, and AwalMain resumes it at the next login as the snapshot sent
+    // first leaves it.
     private IEnumerator GantungCoroutine()
     {
+        yield return masukKartu();
         WWWForm form = new WWWForm();
         form.AddField("user", AESEncrypt.Encrypt(Username.text));
         form.AddField("meja", AESEncrypt.Encrypt(Convert.ToString(int.Parse(Meja.text))));

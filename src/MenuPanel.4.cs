@@ -51,7 +51,7 @@ public partial class MenuPanel : MonoBehaviour
         }
     }
 
-    private void masukKartu()
+    private Coroutine masukKartu()
     {
         string jpnya;
         if (lbKodeJP == "J4K" || lbKodeJP == "JSTRF" || lbKodeJP == "J5K" || lbKodeJP == "JRF") jpnya = lbKodeJP;
@@ -67,7 +67,7 @@ public partial class MenuPanel : MonoBehaviour
             mousenya = bMouse;
             klikknya = bKlik;
         }
-        StartCoroutine(masukKartuCoroutine(mousenya, klikknya, jpnya));
+        return StartCoroutine(masukKartuCoroutine(mousenya, klikknya, jpnya));
     }
 
     // Keeps the server's snapshot of the open table current; Update calls it every waitTime.
