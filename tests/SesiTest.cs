@@ -26,7 +26,7 @@ public class SesiTest
         Kirim("RefreshWin", "user", lain, "meja", "1", "bnsroyal", "400", "bns5", "200", "bnsstr", "100", "bns4", "50",
             "deposit", "5990", "credit", "0", "coinmenang", "5000", "status", "RF1", "data", "hAhKhQhJh0c2d3", "tutup", "67",
             "keterangan", lain + " # TABLE 001 GET ROYAL FLUSH 10c");
-        Tunggu(() => ticker.text.StartsWith(lain), 30f);
+        Tunggu(() => ticker.text == lain + " TABLE 001 GET ROYAL FLUSH 10c", 30f);
     }
 
     // The popup a transfer opens, its rich-text tags left out.
@@ -99,6 +99,7 @@ public class SesiTest
         Duduk("X", false);
         Bet();
         Tunggu(() => (string)Lihat("bMouse") == "1");
+        Bet();
         string hand = menu.eData, kartu = Kartu();
         menu.MenuSampingGantung();
         Tunggu(() => Engine.Ended);
@@ -108,7 +109,7 @@ public class SesiTest
         Cari<SelectGameTypeScript>().ChangeGamesAllNew();
         Tunggu(() => menu.Meja.text == "001");
         Assert.Equal(hand, menu.eData);
-        Assert.Equal("10 990", menu.BetSatu.text + " " + menu.AngkaDeposit.text);
+        Assert.Equal("10 10 980", menu.BetSatu.text + " " + menu.BetDua.text + " " + menu.AngkaDeposit.text);
         Assert.Equal(kartu, Kartu());
         Tekan(menu.TombolDeal, menu.deal);
         Tunggu(() => Kartu().StartsWith("("));
