@@ -104,8 +104,17 @@ public class AllTable : MonoBehaviour
         loading.SetActive(true);
         WWWForm form = new WWWForm();
         form.AddField("room", AESEncrypt.Encrypt(Room));
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.PilihRoom, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.PilihRoom, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            // The room's window closes, so no row of an earlier room is picked under this room.
+            WindowToActivate.SetActive(false);
+            loading.SetActive(false);
+            CekMeja = true;
+            PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+            yield break;
+        }
         meja = new MejaArray();
         meja = JsonUtility.FromJson<MejaArray>(www.downloadHandler.text);
 

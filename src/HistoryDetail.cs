@@ -256,9 +256,15 @@ public class HistoryDetail : MonoBehaviour
         WWWForm form = new WWWForm();
         // The table number is sent encrypted.
         form.AddField("meja", AESEncrypt.Encrypt(PilihanMeja.ToString()));
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekHistori, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekHistori, form);
         // Everything below runs once the request has finished.
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            WindowToActivate.SetActive(false);
+            PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+            yield break;
+        }
 
         data = new CekHistori();
         data = JsonUtility.FromJson<CekHistori>(www.downloadHandler.text);
@@ -310,7 +316,7 @@ public class HistoryDetail : MonoBehaviour
         {
             // Rows are pooled across calls. Hidden rows are reused and new ones are spawned only
             // when the pool is short. buttons is kept index-aligned with availableTable.
-            if(availableTable.Count - 1 < i)
+            if(availableTable.Count < i)
             {
                 var objA = Instantiate(tableToSpawn, tableArea);
                 var script = objA.GetComponent < TableHistory>();
@@ -357,12 +363,12 @@ public class HistoryDetail : MonoBehaviour
         }
 
         // Opens the first selectable round. A "/" row has its button disabled, so the next row is
-        // opened instead, which needs at least two rows.
-        if (availableTable[0].text.text == "/")
+        // opened instead; with no round, or a "/" round alone, none is opened.
+        if (dataHistori.Length > 2 && availableTable[0].text.text == "/")
         {
             availableTable[1].ButtonClickedFunction();
         }
-        else
+        else if (dataHistori.Length > 1 && availableTable[0].text.text != "/")
         {
             availableTable[0].ButtonClickedFunction();
         }
@@ -422,7 +428,7 @@ public class HistoryDetail : MonoBehaviour
                 hasil = "Nov";
                 break;
             case "12":
-                hasil = "Des";
+                hasil = "Dec";
                 break;
         }
         return hasil;

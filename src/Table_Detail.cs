@@ -94,8 +94,13 @@ public class TableDetail : MonoBehaviour
         formData.AddField("user", AESEncrypt.Encrypt(MenuPanel.instance.Username.text));    
         formData.AddField("meja", AESEncrypt.Encrypt(meja.text));
 
-        UnityWebRequest apiData = UnityWebRequest.Post(DataStatic.MasukMeja, formData);
+        using UnityWebRequest apiData = UnityWebRequest.Post(DataStatic.MasukMeja, formData);
         yield return apiData.SendWebRequest();
+        if (apiData.result != UnityWebRequest.Result.Success)
+        {
+            PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+            yield break;
+        }
         DataMeja = new GetDataMeja();
         DataMeja = JsonUtility.FromJson<GetDataMeja>(apiData.downloadHandler.text);
 
@@ -345,7 +350,7 @@ public class TableDetail : MonoBehaviour
         formData.AddField("meja", AESEncrypt.Encrypt(meja));
         formData.AddField("room", AESEncrypt.Encrypt(room));
 
-        UnityWebRequest apiData = UnityWebRequest.Post(DataStatic.MasukTipe, formData);
+        using UnityWebRequest apiData = UnityWebRequest.Post(DataStatic.MasukTipe, formData);
         yield return apiData.SendWebRequest();
     }
 
@@ -393,7 +398,7 @@ public class TableDetail : MonoBehaviour
         formData.AddField("bet", AESEncrypt.Encrypt(MenuPanel.instance.lSatu + MenuPanel.instance.lDua + MenuPanel.instance.lTiga + MenuPanel.instance.lEmpat + MenuPanel.instance.lLima + MenuPanel.instance.lEnam + MenuPanel.instance.lTujuh));
         formData.AddField("jp", AESEncrypt.Encrypt("B"));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukKartu, formData);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukKartu, formData);
         yield return www.SendWebRequest();
     }
 }

@@ -84,6 +84,44 @@ public class MejaTest
         Image[] kartu = Enumerable.Range(0, 7).Select(i => Scenes.Object("HistoryDetail/kartu[" + i + "]").GetComponent<Image>()).ToArray();
         Assert.Equal("hA hK hQ hJ h0 c2 d3", string.Join(" ", kartu.Select(k => k.sprite.name)));
         Assert.Equal(new[] { false, false, false, false, false, true, true }, kartu.Select(k => !k.color.Equals(Color.white)));
+
+        // Opened again, the table's two rows are used again and no third is spawned beside them.
+        babak[1].ButtonClickedFunction();
+        Baris(allTable, "070").SelectHistory();
+        Tunggu(() => historyDetail.win.text == "5000");
+        Assert.Equal(1 + 2, Engine.Objects.Count(g => g.GetComponent<TableHistory>() != null));
+    }
+
+    // Jobs 4 to 6 while the server can't be reached: each says so, and the rooms open again after.
+    [Fact]
+    public void WithoutTheServerHistorySeatAndRoomSayTheConnectionFailed()
+    {
+        const string gagal = "KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA";
+        DuaBabak(68);
+        AllTable allTable = BukaRoom(Daftar(1000), false, "x20");
+        Server.Stop();
+        try
+        {
+            Baris(allTable, "068").SelectHistory();
+            Tunggu(() => Popup("PeringatanPlay") == gagal);
+            Assert.False(Scenes.Object("HistoryDetail/WindowToActivate").activeSelf);
+            Scenes.Object("PeringatanPlayCanvas").SetActive(false);
+
+            Baris(allTable, "068").SelectMeja();
+            Tunggu(() => Popup("PeringatanPlay") == gagal);
+            Assert.Equal("", MenuPanel.instance.Meja.text);
+            Scenes.Object("PeringatanPlayCanvas").SetActive(false);
+
+            allTable.ActivateWindowRoomx10();
+            Tunggu(() => Popup("PeringatanPlay") == gagal);
+            Assert.False(allTable.gameObject.activeSelf);
+        }
+        finally
+        {
+            ServerBaru(7);
+        }
+        allTable.ActivateWindowRoomx10();
+        Tunggu(() => allTable.gameObject.activeSelf && allTable.DetailTable[0].meja.text == "051");
     }
 
     [Fact]

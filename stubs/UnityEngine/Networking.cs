@@ -26,11 +26,15 @@ namespace UnityEngine.Networking
         }
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : System.IDisposable
     {
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+
         static readonly HttpClient client = new HttpClient();
         readonly string url;
         readonly WWWForm form;
+        readonly CancellationTokenSource abort = new CancellationTokenSource();
+        bool statusOk;
 
         UnityWebRequest(string url, WWWForm form)
         {
@@ -39,6 +43,26 @@ namespace UnityEngine.Networking
         }
 
         public DownloadHandler downloadHandler { get; } = new DownloadHandler();
+
+        // Success for a 2xx reply, ProtocolError for another status, ConnectionError when no reply came.
+        public Result result
+        {
+            get
+            {
+                Task<string> reply = downloadHandler.reply;
+                if (reply == null || !reply.IsCompleted)
+                {
+                    return Result.InProgress;
+                }
+                return !reply.IsCompletedSuccessfully ? Result.ConnectionError : statusOk ? Result.Success : Result.ProtocolError;
+            }
+        }
+
+        // Aborts the request if it is still on its way.
+        public void Dispose()
+        {
+            abort.Cancel();
+        }
 
         public static UnityWebRequest Get(string uri)
         {
@@ -60,10 +84,11 @@ namespace UnityEngine.Networking
 
         async Task<string> Send()
         {
-            HttpResponseMessage response = form == null
-                ? await client.GetAsync(url)
-                : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
-            return await response.Content.ReadAsStringAsync();
+            using HttpResponseMessage response = form == null
+                ? await client.GetAsync(url, abort.Token)
+                : await client.PostAsync(url, new FormUrlEncodedContent(form.fields), abort.Token);
+            statusOk = response.IsSuccessStatusCode;
+            return await response.Content.ReadAsStringAsync(abort.Token);
         }
     }
 }
