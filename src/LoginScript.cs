@@ -35,7 +35,7 @@ public class LoginScript : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("user", AESEncrypt.Encrypt(_username));
         form.AddField("password", AESEncrypt.Encrypt(_password));
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Login, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Login, form);
         yield return www.SendWebRequest();
         loading.SetActive(false);
         if (www.downloadHandler.text == "0")

@@ -47,7 +47,7 @@ public partial class MenuPanel : MonoBehaviour
      public IEnumerator ShowPesanPertama()
      {
           loading.SetActive(true);
-          UnityWebRequest www = UnityWebRequest.Get(DataStatic.PengumumanPertama);
+          using UnityWebRequest www = UnityWebRequest.Get(DataStatic.PengumumanPertama);
           yield return www.SendWebRequest();
           string pesan = AESEncrypt.Decrypt(www.downloadHandler.text);
           PesanPertamaText.text = pesan;
@@ -64,7 +64,7 @@ public partial class MenuPanel : MonoBehaviour
           form.AddField("ip", AESEncrypt.Encrypt(IPManager.GetIpv4()));
           form.AddField("port", AESEncrypt.Encrypt(Port));
 
-          UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekPort, form);
+          using UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekPort, form);
           yield return www.SendWebRequest();
           if (www.downloadHandler.text == "0")
           {
@@ -100,7 +100,7 @@ public partial class MenuPanel : MonoBehaviour
           WWWForm form = new WWWForm();
           form.AddField("user", AESEncrypt.Encrypt(Username.text));
 
-          UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekPesan, form);
+          using UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekPesan, form);
           yield return www.SendWebRequest();
           if (www.downloadHandler.text == "1")
           {
@@ -115,8 +115,13 @@ public partial class MenuPanel : MonoBehaviour
           WWWForm form = new WWWForm();
           form.AddField("user", AESEncrypt.Encrypt(Username.text));
 
-          UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekDeposit, form);
+          using UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekDeposit, form);
           yield return www.SendWebRequest();
+          if (www.result != UnityWebRequest.Result.Success)
+          {
+               CekKirimanDeposit = true;
+               yield break;
+          }
           string hasil = AESEncrypt.Decrypt(www.downloadHandler.text);
           if (hasil == "BELUMADAKIRIMAN")
           {
@@ -252,7 +257,7 @@ public partial class MenuPanel : MonoBehaviour
           form.AddField("user", AESEncrypt.Encrypt(Username.text));
           form.AddField("deposit", AESEncrypt.Encrypt(AngkaDeposit.text));
 
-          UnityWebRequest www = UnityWebRequest.Post(DataStatic.Pembukuan, form);
+          using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Pembukuan, form);
           yield return www.SendWebRequest();
           if (www.downloadHandler.text == "Success")
           {
@@ -263,8 +268,13 @@ public partial class MenuPanel : MonoBehaviour
 
      public IEnumerator step()
      {
-          UnityWebRequest www = UnityWebRequest.Get(DataStatic.Step);
+          using UnityWebRequest www = UnityWebRequest.Get(DataStatic.Step);
           yield return www.SendWebRequest();
+          if (www.result != UnityWebRequest.Result.Success)
+          {
+               PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+               yield break;
+          }
           eData = AESEncrypt.Decrypt(www.downloadHandler.text);
           yield return null;
           AcakKartu();
@@ -547,8 +557,13 @@ public partial class MenuPanel : MonoBehaviour
 
      public IEnumerator step2()
      {
-          UnityWebRequest www = UnityWebRequest.Get(DataStatic.Step2);
+          using UnityWebRequest www = UnityWebRequest.Get(DataStatic.Step2);
           yield return www.SendWebRequest();
+          if (www.result != UnityWebRequest.Result.Success)
+          {
+               PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+               yield break;
+          }
           eData = AESEncrypt.Decrypt(www.downloadHandler.text);
           yield return null;
           acakFile2();

@@ -1562,13 +1562,17 @@ public partial class MenuPanel : MonoBehaviour
         // made.
         form.AddField("meja", AESEncrypt.Encrypt(Convert.ToString(int.Parse(Meja.text))));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.AkhirBigSmall, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.AkhirBigSmall, form);
         yield return www.SendWebRequest();
         // BigSmallExit is scheduled only when the reply body is exactly "Success". Any other reply
-        // or a failed request leaves the panel without that call.
+        // or a failed request leaves the panel without that call, and says the connection failed.
         if (www.downloadHandler.text == "Success")
         {
             Invoke("BigSmallExit", 1f);
+        }
+        else
+        {
+            PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
         }
         yield return null;
     }

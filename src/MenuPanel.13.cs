@@ -210,12 +210,16 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("l7", AESEncrypt.Encrypt(lTujuh));
         form.AddField("meja", AESEncrypt.Encrypt(Convert.ToString(int.Parse(Meja.text))));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.AkhirBigSmall, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.AkhirBigSmall, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "Success")
         {
             Invoke("BigSmallAkhir", 1f);
+        }
+        else
+        {
+            PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
         }
         yield return null;
     }
@@ -467,14 +471,14 @@ public partial class MenuPanel : MonoBehaviour
         }
         form.AddField("meja", AESEncrypt.Encrypt(Convert.ToString(int.Parse(Meja.text))));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.KeluarMeja, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KeluarMeja, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "Success")
         {
             ExitMeja();
         }
-        else if (www.downloadHandler.text == "Fail")
+        else
         {
             if (DataGlobal.instance.PilihanTipeGame == "Original")
             {
@@ -622,7 +626,7 @@ public partial class MenuPanel : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("user", AESEncrypt.Encrypt(Username.text));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Logout, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Logout, form);
         yield return www.SendWebRequest();
     }
 
@@ -651,7 +655,7 @@ public partial class MenuPanel : MonoBehaviour
             form.AddField("credit", AESEncrypt.Encrypt(AngkaCredit.text));
         }
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Gantung, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Gantung, form);
         yield return www.SendWebRequest();
         Application.Quit();
     }

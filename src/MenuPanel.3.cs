@@ -19,7 +19,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("colok", AESEncrypt.Encrypt(AngkaFull.text));
         // The response is never read, so the server's reply has no effect here; the coroutine only
         // waits for the request to finish.
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.UbahColok, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.UbahColok, form);
         yield return www.SendWebRequest();
     }
 

@@ -138,7 +138,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("bet", AESEncrypt.Encrypt(lSatu + lDua + lTiga + lEmpat + lLima + lEnam + lTujuh));
         form.AddField("jp", AESEncrypt.Encrypt(Jp));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukKartu, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukKartu, form);
         yield return www.SendWebRequest();
     }
 

@@ -483,8 +483,13 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("namanya", AESEncrypt.Encrypt(namanya));
 
         
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.RefreshWin, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.RefreshWin, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+            yield break;
+        }
 
         string[] dataPecah = AESEncrypt.Decrypt(www.downloadHandler.text).Split('>');
      
@@ -548,8 +553,13 @@ public partial class MenuPanel : MonoBehaviour
 
         
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Refresh, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Refresh, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+            yield break;
+        }
 
         string[] dataPecah = AESEncrypt.Decrypt(www.downloadHandler.text).Split('>');
         

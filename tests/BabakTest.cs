@@ -200,6 +200,37 @@ public class BabakTest
         Assert.Contains(AESEncrypt.Encrypt("null"), Kirim("PilihRoom", "room", "10c"));
     }
 
+    // Jobs 9, 11 and 15 while the server can't be reached: the round's end, Big/Small's end and
+    // leaving the table each say so.
+    [Fact]
+    public void WithoutTheServerTheRoundsRequestsSayTheConnectionFailed()
+    {
+        Duduk("X", false);
+        Bet();
+        Tunggu(() => (string)Lihat("bMouse") == "1" && menu.TombolDeal.interactable);
+        TanpaServer(() =>
+        {
+            menu.deal();
+            PopupTutup("PeringatanPlay", Gagal);
+        });
+
+        DealTigaKartu(false);
+        menu.MulaiBigSmall();
+        TanpaServer(() =>
+        {
+            menu.TombolBigSmall_Big();
+            PopupTutup("PeringatanPlay", Gagal);
+        });
+
+        Duduk("X", false);
+        TanpaServer(() =>
+        {
+            menu.KeluarMeja();
+            PopupTutup("PeringatanPlay", Gagal);
+            Assert.Equal("001", menu.Meja.text);
+        });
+    }
+
     [Fact]
     public void OriginalCantLeaveWithCreditLeft()
     {

@@ -39,6 +39,29 @@ static class Meja
         Server.Start(port);
     }
 
+    public const string Gagal = "KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA";
+
+    // The server can't be reached while this runs, and answers again after it as it was.
+    public static void TanpaServer(Action selama)
+    {
+        Server.Stop();
+        try
+        {
+            selama();
+        }
+        finally
+        {
+            Server.Start(port);
+        }
+    }
+
+    // The popup shows this text; it is then closed.
+    public static void PopupTutup(string nama, string teks)
+    {
+        Tunggu(() => Popup(nama) == teks);
+        Scenes.Object(nama + "Canvas").SetActive(false);
+    }
+
     // A fresh server whose first hand at a table has this code: its seed is found by asking a
     // scratch server with the same seed for that hand.
     public static void Tangan(string kode)

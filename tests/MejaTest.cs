@@ -96,30 +96,22 @@ public class MejaTest
     [Fact]
     public void WithoutTheServerHistorySeatAndRoomSayTheConnectionFailed()
     {
-        const string gagal = "KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA";
         DuaBabak(68);
         AllTable allTable = BukaRoom(Daftar(1000), false, "x20");
-        Server.Stop();
-        try
+        TanpaServer(() =>
         {
             Baris(allTable, "068").SelectHistory();
-            Tunggu(() => Popup("PeringatanPlay") == gagal);
+            PopupTutup("PeringatanPlay", Gagal);
             Assert.False(Scenes.Object("HistoryDetail/WindowToActivate").activeSelf);
-            Scenes.Object("PeringatanPlayCanvas").SetActive(false);
 
             Baris(allTable, "068").SelectMeja();
-            Tunggu(() => Popup("PeringatanPlay") == gagal);
+            PopupTutup("PeringatanPlay", Gagal);
             Assert.Equal("", MenuPanel.instance.Meja.text);
-            Scenes.Object("PeringatanPlayCanvas").SetActive(false);
 
             allTable.ActivateWindowRoomx10();
-            Tunggu(() => Popup("PeringatanPlay") == gagal);
+            PopupTutup("PeringatanPlay", Gagal);
             Assert.False(allTable.gameObject.activeSelf);
-        }
-        finally
-        {
-            ServerBaru(7);
-        }
+        });
         allTable.ActivateWindowRoomx10();
         Tunggu(() => allTable.gameObject.activeSelf && allTable.DetailTable[0].meja.text == "051");
     }

@@ -51,6 +51,10 @@ public class SesiTest
         Assert.Equal("550", menu.AngkaDeposit.text);
         Tunggu(() => (bool)Lihat("CekKirimanDeposit"));
         Assert.StartsWith("550>", AESEncrypt.Decrypt(Kirim("Login", "user", nama, "password", "rahasia1")));
+
+        // A check that fails while the server can't be reached doesn't end the checks.
+        TanpaServer(() => Engine.Run(null, 2f));
+        Assert.Equal("DEPOSIT DITAMBAH SEBESAR :\n5c\nTERIMA KASIH", Kiriman("deposit " + nama + " 5", "PeringatanPlay"));
     }
 
     [Fact]
@@ -113,6 +117,14 @@ public class SesiTest
         Assert.Equal(kartu, Kartu());
         Tekan(menu.TombolDeal, menu.deal);
         Tunggu(() => Kartu().StartsWith("("));
+
+        // Without the server, the first layout choice says the table can't be fetched.
+        Masuk(nama);
+        TanpaServer(() =>
+        {
+            Cari<SelectGameTypeScript>().ChangeGamesAllNew();
+            PopupTutup("PeringatanPlay", Gagal);
+        });
     }
 
     [Fact]

@@ -98,6 +98,11 @@ namespace UnityEngine
         {
             get { return Engine.frameCount > frame; }
         }
+
+        // Nothing is held for a ping that sends nothing.
+        public void DestroyPing()
+        {
+        }
     }
 
     public class Sprite : Object
