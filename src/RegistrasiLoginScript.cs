@@ -227,7 +227,7 @@ public class RegistrasiLoginScript : MonoBehaviour
         form.AddField("email", AESEncrypt.Encrypt(_email));
         // The refrensi field is always this fixed text; this form has no input for it.
         form.AddField("refrensi", AESEncrypt.Encrypt("Tidak ada"));
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Registrasi, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Registrasi, form);
         yield return www.SendWebRequest();
         loading.SetActive(false);
         // The server answers with a code: "1" success, "2" username taken, "3" account number

@@ -225,7 +225,7 @@ public class RegistrasiScript : MonoBehaviour
         form.AddField("email", AESEncrypt.Encrypt(_email));
         // The refrensi value is always this fixed text.
         form.AddField("refrensi", AESEncrypt.Encrypt("Tidak ada"));
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Registrasi, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Registrasi, form);
         yield return www.SendWebRequest();
         loading.SetActive(false);
         // The response body is a code. "1" means success, "2" means the username is taken, and "3"
