@@ -1564,8 +1564,8 @@ public partial class MenuPanel : MonoBehaviour
 
         using UnityWebRequest www = UnityWebRequest.Post(DataStatic.AkhirBigSmall, form);
         yield return www.SendWebRequest();
-        // BigSmallExit is scheduled only when the reply body is exactly "Success". Any other reply
-        // or a failed request leaves the panel without that call, and says the connection failed.
+        // BigSmallExit is scheduled whatever the reply; any reply but exactly "Success", or a
+        // failed request, first says the connection failed.
         if (www.downloadHandler.text == "Success")
         {
             Invoke("BigSmallExit", 1f);
@@ -1573,6 +1573,7 @@ public partial class MenuPanel : MonoBehaviour
         else
         {
             PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+            Invoke("BigSmallExit", 1f);
         }
         yield return null;
     }

@@ -220,6 +220,7 @@ public partial class MenuPanel : MonoBehaviour
         else
         {
             PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
+            Invoke("BigSmallAkhir", 1f);
         }
         yield return null;
     }

@@ -337,13 +337,13 @@ public partial class MenuPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Bonus is the sum of the four bets times 50. Example: bets 1, 2, 3 and 4 give 10 × 50 = 500.
+    /// Bonus is the sum of the four bets times 40. Example: bets 1, 2, 3 and 4 give 10 × 40 = 400.
     /// NilaiBet runs first so the bet fields are current.
     /// </summary>
     private void BonusRoyal()
     {
         NilaiBet();
-        int bb = (bet01 + bet02 + bet03 + bet04) * 50;
+        int bb = (bet01 + bet02 + bet03 + bet04) * 40;
         NilaiBonus.text = bb.ToString();
 
         if (DataGlobal.instance.PilihanTipeGame == "Allnew")

@@ -78,6 +78,12 @@ public class BabakTest
         Tunggu(() => menu.eData != hand);
         Assert.Equal("1010", menu.AngkaDeposit.text);
         Assert.StartsWith(AESEncrypt.Encrypt("3K "), Kirim("PilihRoom", "room", "10c").Split("histori\":\"")[1]);
+
+        // The next bet clears the last result's background.
+        Bet();
+        Tunggu(() => (string)Lihat("bMouse") == "1");
+        Assert.False(menu.BackgroundHasilPlay.gameObject.activeSelf);
+        Assert.Null(menu.BackgroundHasilPlay.sprite);
     }
 
     [Fact]
@@ -149,6 +155,25 @@ public class BabakTest
         Assert.Equal("0 500", menu.NilaiAKingOf4.text + " " + menu.HasilWin.text);
     }
 
+    // Four full bets on a royal flush in a room past 20c: the bonus is 40 times their total.
+    [Fact]
+    public void TheRoyalFlushBonusIsFortyTimesTheBets()
+    {
+        Duduk("X", false, "x2", 2000);
+        Server.Perintah("jackpot " + nama + " RF+4K");
+        Bet();
+        Tunggu(() => (string)Lihat("bMouse") == "1" && menu.TombolDeal.interactable);
+        menu.deal();
+        Tunggu(() => menu.eData.Contains(" RF4K ") && menu.TombolBetCollect.interactable);
+        for (int i = 0; i < 4; i++)
+        {
+            Bet();
+            Engine.Run(null, 1.5f);
+        }
+        Tunggu(() => menu.NilaiBonus.text != "0");
+        Assert.Equal("8000", menu.NilaiBonus.text);
+    }
+
     static float Buka(System.Action<MenuPanel> kecepatan)
     {
         Duduk("X", false);
@@ -201,7 +226,7 @@ public class BabakTest
     }
 
     // Jobs 9, 11 and 15 while the server can't be reached: the round's end, Big/Small's end and
-    // leaving the table each say so.
+    // leaving the table each say so, and Big/Small ends all the same.
     [Fact]
     public void WithoutTheServerTheRoundsRequestsSayTheConnectionFailed()
     {
@@ -215,12 +240,25 @@ public class BabakTest
         });
 
         DealTigaKartu(false);
+        string hand = menu.eData;
         menu.MulaiBigSmall();
         TanpaServer(() =>
         {
             menu.TombolBigSmall_Big();
             PopupTutup("PeringatanPlay", Gagal);
         });
+        // Big/Small still ends, and the next hand comes once the server answers again.
+        Tunggu(() => menu.eData != hand);
+
+        DealTigaKartu(false);
+        hand = menu.eData;
+        menu.MulaiBigSmall();
+        TanpaServer(() =>
+        {
+            menu.ExitBigSmall();
+            PopupTutup("PeringatanPlay", Gagal);
+        });
+        Tunggu(() => menu.eData != hand);
 
         Duduk("X", false);
         TanpaServer(() =>
