@@ -10,8 +10,8 @@ public class IPManager
     }
     static string GetIpv4Mobile()
     {
-        IPAddress[] AllAdress = Dns.GetHostAddresses(Dns.GetHostName());
-        foreach (IPAddress IP in AllAdress)
+        IPAddress[] AllAddress = Dns.GetHostAddresses(Dns.GetHostName());
+        foreach (IPAddress IP in AllAddress)
         {
             if (IP.AddressFamily == AddressFamily.InterNetwork)
             {

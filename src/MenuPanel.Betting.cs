@@ -319,9 +319,8 @@ public partial class MenuPanel : MonoBehaviour
         HasilWin.text = "0";
         HasilWin.color = Color.gray;
 
-        int indexdata = 0;
-        indexdata = int.Parse(AngkaDeposit.text);
-        AngkaDeposit.text = Convert.ToString(indexdata + indexHasilWin);
+        int deposit = int.Parse(AngkaDeposit.text);
+        AngkaDeposit.text = Convert.ToString(deposit + indexHasilWin);
         lanjutMasukHistori();
     }
 
@@ -330,8 +329,7 @@ public partial class MenuPanel : MonoBehaviour
     {
         Kali = int.Parse(lbKali);
         int indexHasilWin = int.Parse(HasilWin.text);
-        int indexdata = 0;
-        indexdata = int.Parse(AngkaDeposit.text);
+        int deposit = int.Parse(AngkaDeposit.text);
         // The call that finds HasilWin already at 0 stops the timer and records history. Example:
         // HasilWin 3 with Kali 5 adds 15 over three calls, and the fourth call stops.
         if (indexHasilWin == 0)
@@ -344,7 +342,7 @@ public partial class MenuPanel : MonoBehaviour
         else
         {
             HasilWin.text = Convert.ToString(indexHasilWin - 1);
-            AngkaDeposit.text = Convert.ToString(indexdata + Kali);
+            AngkaDeposit.text = Convert.ToString(deposit + Kali);
         }
     }
 
@@ -419,10 +417,9 @@ public partial class MenuPanel : MonoBehaviour
                 int indexbPlay = int.Parse(bPlay);
                 indexbPlay *= Kali;
 
-                int indexbPlay2 = 0;
                 // The number of whole bet points the deposit can still cover; integer division
                 // drops the rest.
-                indexbPlay2 = NilaiDeposit / Kali;
+                int indexbPlay2 = NilaiDeposit / Kali;
 
                 if (bMouse == "0")
                 {
@@ -774,32 +771,32 @@ public partial class MenuPanel : MonoBehaviour
         NilaiBet();
         // Every pay value is a fixed multiple of this bet total. Example: a total of 20 gives
         // Royal Flush 10000 and Full House 140.
-        int EnamLima = bet01 + bet02 + bet03 + bet04;
-        NilaiRoyalFlush.text = Convert.ToString(500 * EnamLima);
-        NilaiAKingOf5.text = Convert.ToString(250 * EnamLima);
-        NilaiStraightFlush.text = Convert.ToString(120 * EnamLima);
-        NilaiAKingOf4.text = Convert.ToString(50 * EnamLima);
-        NilaiFullHouse.text = Convert.ToString(7 * EnamLima);
-        NilaiFlush.text = Convert.ToString(5 * EnamLima);
-        NilaiStraight.text = Convert.ToString(3 * EnamLima);
-        NilaiAKingOf3.text = Convert.ToString(2 * EnamLima);
-        NilaiPair2.text = Convert.ToString(1 * EnamLima);
-        NilaiAcePair.text = Convert.ToString(1 * EnamLima);
+        int totalBet = bet01 + bet02 + bet03 + bet04;
+        NilaiRoyalFlush.text = Convert.ToString(500 * totalBet);
+        NilaiAKingOf5.text = Convert.ToString(250 * totalBet);
+        NilaiStraightFlush.text = Convert.ToString(120 * totalBet);
+        NilaiAKingOf4.text = Convert.ToString(50 * totalBet);
+        NilaiFullHouse.text = Convert.ToString(7 * totalBet);
+        NilaiFlush.text = Convert.ToString(5 * totalBet);
+        NilaiStraight.text = Convert.ToString(3 * totalBet);
+        NilaiAKingOf3.text = Convert.ToString(2 * totalBet);
+        NilaiPair2.text = Convert.ToString(1 * totalBet);
+        NilaiAcePair.text = Convert.ToString(1 * totalBet);
 
         // Only the deposit mode keeps the "multiplier x bet = " prefix strings for the result
         // display.
         if (DataGlobal.instance.PilihanTipeGame == "Allnew")
         {
-            HasilRoyalFlush = "500 x " + Convert.ToString(EnamLima) + " = ";
-            HasilAKingOf5 = "250 x " + Convert.ToString(EnamLima) + " = ";
-            HasilStraightFlush = "120 x " + Convert.ToString(EnamLima) + " = ";
-            HasilAKingOf4 = "50 x " + Convert.ToString(EnamLima) + " = ";
-            HasilFullHouse = "7 x " + Convert.ToString(EnamLima) + " = ";
-            HasilFlush = "5 x " + Convert.ToString(EnamLima) + " = ";
-            HasilStraight = "3 x " + Convert.ToString(EnamLima) + " = ";
-            HasilAKingOf3 = "2 x " + Convert.ToString(EnamLima) + " = ";
-            HasilPair2 = "1 x " + Convert.ToString(EnamLima) + " = ";
-            HasilAcePair = "1 x " + Convert.ToString(EnamLima) + " = ";
+            HasilRoyalFlush = "500 x " + Convert.ToString(totalBet) + " = ";
+            HasilAKingOf5 = "250 x " + Convert.ToString(totalBet) + " = ";
+            HasilStraightFlush = "120 x " + Convert.ToString(totalBet) + " = ";
+            HasilAKingOf4 = "50 x " + Convert.ToString(totalBet) + " = ";
+            HasilFullHouse = "7 x " + Convert.ToString(totalBet) + " = ";
+            HasilFlush = "5 x " + Convert.ToString(totalBet) + " = ";
+            HasilStraight = "3 x " + Convert.ToString(totalBet) + " = ";
+            HasilAKingOf3 = "2 x " + Convert.ToString(totalBet) + " = ";
+            HasilPair2 = "1 x " + Convert.ToString(totalBet) + " = ";
+            HasilAcePair = "1 x " + Convert.ToString(totalBet) + " = ";
         }
     }
 

@@ -1070,43 +1070,37 @@ public partial class MenuPanel : MonoBehaviour
             // matches none of "1" to "6", nothing is doubled.
             if (bType == "6")
             {
-                int angkanilaiHandBig = 0;
-                angkanilaiHandBig = int.Parse(NilaiFullHouse.text);
+                int angkanilaiHandBig = int.Parse(NilaiFullHouse.text);
                 angkanilaiHandBig = angkanilaiHandBig * 2;
                 NilaiFullHouse.text = angkanilaiHandBig.ToString();
             }
             else if (bType == "5")
             {
-                int angkanilaiHandBig = 0;
-                angkanilaiHandBig = int.Parse(NilaiFlush.text);
+                int angkanilaiHandBig = int.Parse(NilaiFlush.text);
                 angkanilaiHandBig = angkanilaiHandBig * 2;
                 NilaiFlush.text = angkanilaiHandBig.ToString();
             }
             else if (bType == "4")
             {
-                int angkanilaiHandBig = 0;
-                angkanilaiHandBig = int.Parse(NilaiStraight.text);
+                int angkanilaiHandBig = int.Parse(NilaiStraight.text);
                 angkanilaiHandBig = angkanilaiHandBig * 2;
                 NilaiStraight.text = angkanilaiHandBig.ToString();
             }
             else if (bType == "3")
             {
-                int angkanilaiHandBig = 0;
-                angkanilaiHandBig = int.Parse(NilaiAKingOf3.text);
+                int angkanilaiHandBig = int.Parse(NilaiAKingOf3.text);
                 angkanilaiHandBig = angkanilaiHandBig * 2;
                 NilaiAKingOf3.text = angkanilaiHandBig.ToString();
             }
             else if (bType == "2")
             {
-                int angkanilaiHandBig = 0;
-                angkanilaiHandBig = int.Parse(NilaiPair2.text);
+                int angkanilaiHandBig = int.Parse(NilaiPair2.text);
                 angkanilaiHandBig = angkanilaiHandBig * 2;
                 NilaiPair2.text = angkanilaiHandBig.ToString();
             }
             else if (bType == "1")
             {
-                int angkanilaiHandBig = 0;
-                angkanilaiHandBig = int.Parse(NilaiAcePair.text);
+                int angkanilaiHandBig = int.Parse(NilaiAcePair.text);
                 angkanilaiHandBig = angkanilaiHandBig * 2;
                 NilaiAcePair.text = angkanilaiHandBig.ToString();
             }
@@ -1203,107 +1197,107 @@ public partial class MenuPanel : MonoBehaviour
     /// </summary>
     private void TampilKartuAcak(string Data)
     {
-        string TmpOmpas1 = Data.Substring(0, 1);
-        string TmpOmpas2 = Data.Substring(1, 1);
+        string tipe = Data.Substring(0, 1);
+        string angka = Data.Substring(1, 1);
 
-        switch (TmpOmpas1)
+        switch (tipe)
         {
             case "c"://Club
-                if (TmpOmpas2 == "A")
+                if (angka == "A")
                 {
                     Kartu[0].sprite = club[modeBerapa * 13 + 1];
                 }
-                else if (TmpOmpas2 == "J")
+                else if (angka == "J")
                 {
                     Kartu[0].sprite = club[modeBerapa * 13 + 10];
                 }
-                else if (TmpOmpas2 == "Q")
+                else if (angka == "Q")
                 {
                     Kartu[0].sprite = club[modeBerapa * 13 + 11];
                 }
-                else if (TmpOmpas2 == "K")
+                else if (angka == "K")
                 {
                     Kartu[0].sprite = club[modeBerapa * 13 + 12];
                 }
                 else
                 {
-                    Kartu[0].sprite = club[modeBerapa * 13 + System.Int32.Parse(TmpOmpas2)];
+                    Kartu[0].sprite = club[modeBerapa * 13 + Int32.Parse(angka)];
                 }
                 break;
             case "d"://diamond
-                if (TmpOmpas2 == "A")
+                if (angka == "A")
                 {
                     Kartu[0].sprite = diamond[modeBerapa * 13 + 1];
                 }
-                else if (TmpOmpas2 == "J")
+                else if (angka == "J")
                 {
                     Kartu[0].sprite = diamond[modeBerapa * 13 + 10];
                 }
-                else if (TmpOmpas2 == "Q")
+                else if (angka == "Q")
                 {
                     Kartu[0].sprite = diamond[modeBerapa * 13 + 11];
                 }
-                else if (TmpOmpas2 == "K")
+                else if (angka == "K")
                 {
                     Kartu[0].sprite = diamond[modeBerapa * 13 + 12];
                 }
                 else
                 {
-                    Kartu[0].sprite = diamond[modeBerapa * 13 + System.Int32.Parse(TmpOmpas2)];
+                    Kartu[0].sprite = diamond[modeBerapa * 13 + Int32.Parse(angka)];
                 }
                 break;
             case "h"://heart
-                if (TmpOmpas2 == "A")
+                if (angka == "A")
                 {
                     Kartu[0].sprite = heart[modeBerapa * 13 + 1];
                 }
-                else if (TmpOmpas2 == "J")
+                else if (angka == "J")
                 {
                     Kartu[0].sprite = heart[modeBerapa * 13 + 10];
                 }
-                else if (TmpOmpas2 == "Q")
+                else if (angka == "Q")
                 {
                     Kartu[0].sprite = heart[modeBerapa * 13 + 11];
                 }
-                else if (TmpOmpas2 == "K")
+                else if (angka == "K")
                 {
                     Kartu[0].sprite = heart[modeBerapa * 13 + 12];
                 }
                 else
                 {
-                    Kartu[0].sprite = heart[modeBerapa * 13 + System.Int32.Parse(TmpOmpas2)];
+                    Kartu[0].sprite = heart[modeBerapa * 13 + Int32.Parse(angka)];
                 }
                 break;
             case "s"://spade
-                if (TmpOmpas2 == "A")
+                if (angka == "A")
                 {
                     Kartu[0].sprite = spade[modeBerapa * 13 + 1];
                 }
-                else if (TmpOmpas2 == "J")
+                else if (angka == "J")
                 {
                     Kartu[0].sprite = spade[modeBerapa * 13 + 10];
                 }
-                else if (TmpOmpas2 == "Q")
+                else if (angka == "Q")
                 {
                     Kartu[0].sprite = spade[modeBerapa * 13 + 11];
                 }
-                else if (TmpOmpas2 == "K")
+                else if (angka == "K")
                 {
                     Kartu[0].sprite = spade[modeBerapa * 13 + 12];
                 }
                 else
                 {
-                    Kartu[0].sprite = spade[modeBerapa * 13 + System.Int32.Parse(TmpOmpas2)];
+                    Kartu[0].sprite = spade[modeBerapa * 13 + Int32.Parse(angka)];
                 }
                 break;
             // Jokers use two sprites per mode, B then R. For example, modeBerapa 1 with "R" gives
             // index 3. Any other second character leaves the sprite unchanged.
             case "j"://joker
-                if (TmpOmpas2 == "B")
+                if (angka == "B")
                 {
                     Kartu[0].sprite = joker[modeBerapa * 2];
                 }
-                else if (TmpOmpas2 == "R")
+                else if (angka == "R")
                 {
                     Kartu[0].sprite = joker[modeBerapa * 2 + 1];
                 }
@@ -1448,48 +1442,42 @@ public partial class MenuPanel : MonoBehaviour
             // number (300 becomes 150).
             if (bType == "6")
             {
-                int angkanilaiHandBigSmall = 0;
-                angkanilaiHandBigSmall = int.Parse(NilaiFullHouse.text);
+                int angkanilaiHandBigSmall = int.Parse(NilaiFullHouse.text);
 
                 angkanilaiHandBigSmall = angkanilaiHandBigSmall / 2;
                 NilaiFullHouse.text = angkanilaiHandBigSmall.ToString();
             }
             else if (bType == "5")
             {
-                int angkanilaiHandBigSmall = 0;
-                angkanilaiHandBigSmall = int.Parse(NilaiFlush.text);
+                int angkanilaiHandBigSmall = int.Parse(NilaiFlush.text);
 
                 angkanilaiHandBigSmall = angkanilaiHandBigSmall / 2;
                 NilaiFlush.text = angkanilaiHandBigSmall.ToString();
             }
             else if (bType == "4")
             {
-                int angkanilaiHandBigSmall = 0;
-                angkanilaiHandBigSmall = int.Parse(NilaiStraight.text);
+                int angkanilaiHandBigSmall = int.Parse(NilaiStraight.text);
 
                 angkanilaiHandBigSmall = angkanilaiHandBigSmall / 2;
                 NilaiStraight.text = angkanilaiHandBigSmall.ToString();
             }
             else if (bType == "3")
             {
-                int angkanilaiHandBigSmall = 0;
-                angkanilaiHandBigSmall = int.Parse(NilaiAKingOf3.text);
+                int angkanilaiHandBigSmall = int.Parse(NilaiAKingOf3.text);
 
                 angkanilaiHandBigSmall = angkanilaiHandBigSmall / 2;
                 NilaiAKingOf3.text = angkanilaiHandBigSmall.ToString();
             }
             else if (bType == "2")
             {
-                int angkanilaiHandBigSmall = 0;
-                angkanilaiHandBigSmall = int.Parse(NilaiPair2.text);
+                int angkanilaiHandBigSmall = int.Parse(NilaiPair2.text);
 
                 angkanilaiHandBigSmall = angkanilaiHandBigSmall / 2;
                 NilaiPair2.text = angkanilaiHandBigSmall.ToString();
             }
             else if (bType == "1")
             {
-                int angkanilaiHandBigSmall = 0;
-                angkanilaiHandBigSmall = int.Parse(NilaiAcePair.text);
+                int angkanilaiHandBigSmall = int.Parse(NilaiAcePair.text);
 
                 angkanilaiHandBigSmall = angkanilaiHandBigSmall / 2;
                 NilaiAcePair.text = angkanilaiHandBigSmall.ToString();

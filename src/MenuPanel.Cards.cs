@@ -492,26 +492,26 @@ public partial class MenuPanel : MonoBehaviour
     private void TutupKartu()
     {
         ptgKartu = eData.Split(' ');
-        string kartume = "";
+        string kodeTutup = "";
 
-        if (ptgKartu.Length == 3) kartume = ptgKartu[2];
-        else if (ptgKartu.Length == 4) kartume = ptgKartu[3];
+        if (ptgKartu.Length == 3) kodeTutup = ptgKartu[2];
+        else if (ptgKartu.Length == 4) kodeTutup = ptgKartu[3];
 
-        if (kartume.Substring(0, 1) == "1") Kartu[posisiBerapa * 7 + 1].color = warnaGelapTutup;
-        else if (kartume.Substring(0, 1) == "2") Kartu[posisiBerapa * 7 + 2].color = warnaGelapTutup;
-        else if (kartume.Substring(0, 1) == "3") Kartu[posisiBerapa * 7 + 3].color = warnaGelapTutup;
-        else if (kartume.Substring(0, 1) == "4") Kartu[posisiBerapa * 7 + 4].color = warnaGelapTutup;
-        else if (kartume.Substring(0, 1) == "5") Kartu[posisiBerapa * 7 + 5].color = warnaGelapTutup;
-        else if (kartume.Substring(0, 1) == "6") Kartu[posisiBerapa * 7 + 6].color = warnaGelapTutup;
-        else if (kartume.Substring(0, 1) == "7") Kartu[posisiBerapa * 7 + 7].color = warnaGelapTutup;
+        if (kodeTutup.Substring(0, 1) == "1") Kartu[posisiBerapa * 7 + 1].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(0, 1) == "2") Kartu[posisiBerapa * 7 + 2].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(0, 1) == "3") Kartu[posisiBerapa * 7 + 3].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(0, 1) == "4") Kartu[posisiBerapa * 7 + 4].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(0, 1) == "5") Kartu[posisiBerapa * 7 + 5].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(0, 1) == "6") Kartu[posisiBerapa * 7 + 6].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(0, 1) == "7") Kartu[posisiBerapa * 7 + 7].color = warnaGelapTutup;
 
-        if (kartume.Substring(1) == "1") Kartu[posisiBerapa * 7 + 1].color = warnaGelapTutup;
-        else if (kartume.Substring(1) == "2") Kartu[posisiBerapa * 7 + 2].color = warnaGelapTutup;
-        else if (kartume.Substring(1) == "3") Kartu[posisiBerapa * 7 + 3].color = warnaGelapTutup;
-        else if (kartume.Substring(1) == "4") Kartu[posisiBerapa * 7 + 4].color = warnaGelapTutup;
-        else if (kartume.Substring(1) == "5") Kartu[posisiBerapa * 7 + 5].color = warnaGelapTutup;
-        else if (kartume.Substring(1) == "6") Kartu[posisiBerapa * 7 + 6].color = warnaGelapTutup;
-        else if (kartume.Substring(1) == "7") Kartu[posisiBerapa * 7 + 7].color = warnaGelapTutup;
+        if (kodeTutup.Substring(1) == "1") Kartu[posisiBerapa * 7 + 1].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(1) == "2") Kartu[posisiBerapa * 7 + 2].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(1) == "3") Kartu[posisiBerapa * 7 + 3].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(1) == "4") Kartu[posisiBerapa * 7 + 4].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(1) == "5") Kartu[posisiBerapa * 7 + 5].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(1) == "6") Kartu[posisiBerapa * 7 + 6].color = warnaGelapTutup;
+        else if (kodeTutup.Substring(1) == "7") Kartu[posisiBerapa * 7 + 7].color = warnaGelapTutup;
     }
 
     private void KartuTutup()

@@ -10,33 +10,33 @@ public partial class MenuPanel : MonoBehaviour
 {
      void HarianJP()
      {
-          int hasil = int.Parse(bType);
-          if (hasil == 6)
+          int rank = int.Parse(bType);
+          if (rank == 6)
           {
                BackgroundHasilPlay.gameObject.SetActive(true);
                InvokeRepeating("TimerFullHouse", 0f, 0.25f);
           }
-          else if (hasil == 5)
+          else if (rank == 5)
           {
                BackgroundHasilPlay.gameObject.SetActive(true);
                InvokeRepeating("TimerFlush", 0f, 0.25f);
           }
-          else if (hasil == 4)
+          else if (rank == 4)
           {
                BackgroundHasilPlay.gameObject.SetActive(true);
                InvokeRepeating("TimerStraight", 0f, 0.25f);
           }
-          else if (hasil == 3)
+          else if (rank == 3)
           {
                BackgroundHasilPlay.gameObject.SetActive(true);
                InvokeRepeating("TimerTigaofAkind", 0f, 0.25f);
           }
-          else if (hasil == 2)
+          else if (rank == 2)
           {
                BackgroundHasilPlay.gameObject.SetActive(true);
                InvokeRepeating("TimerDuaPair", 0f, 0.25f);
           }
-          else if (hasil == 1)
+          else if (rank == 1)
           {
                BackgroundHasilPlay.gameObject.SetActive(true);
                InvokeRepeating("TimerAcePair", 0f, 0.25f);

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using TMPro;
 
 public partial class MenuPanel : MonoBehaviour
@@ -33,24 +32,24 @@ public partial class MenuPanel : MonoBehaviour
 			if(int.Parse(bType) == 10)
 			{				
 				int bonus = int.Parse(NilaiBonus.text);
-				int bonusrase = int.Parse(NilaiBonusRoyalFlush.text);
-				int rase = int.Parse(NilaiRoyalFlush.text);
-				int menangxrase = int.Parse(HasilWin.text);
+				int bonusKartu = int.Parse(NilaiBonusRoyalFlush.text);
+				int nilaiKartu = int.Parse(NilaiRoyalFlush.text);
+				int menang = int.Parse(HasilWin.text);
 				// bPlay is compared with bet01 to bet04 below to decide whether NilaiBonus is paid
 				// as well.
 				int bBet = int.Parse(bPlay);
-				string roommoney = Room.text;
+				string room = Room.text;
 				// Runs on every call, before any counter is checked.
 				NilaiBet();
 				// In the 10c and 20c rooms, NilaiBonus and the bet check are never used. The hand
 				// bonus counter drains first at 0.02 s per coin, then the payout counter drains at
 				// the room pace.
-				if (roommoney == "10c" || roommoney == "20c")
+				if (room == "10c" || room == "20c")
 				{
 					// A zero payout counter means the count is finished. If bMouse is "7", this
 					// case does nothing and schedules nothing, so the chain stops without the
 					// finish steps.
-					if (rase == 0)
+					if (nilaiKartu == 0)
 					{						
 						if (bMouse != "7")
 						{
@@ -102,19 +101,19 @@ public partial class MenuPanel : MonoBehaviour
 							}
 						}
 					}
-					else if (bonusrase == 0)
+					else if (bonusKartu == 0)
 					{
 						// The bonus counter is empty, so this coin comes off the payout counter.
 						// The label shows the remaining payout.
-						NilaiRoyalFlush.text = System.Convert.ToString(rase - 1);
+						NilaiRoyalFlush.text = Convert.ToString(nilaiKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
-							HasilWin.text = System.Convert.ToString(menangxrase + 1);
+							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
 						{
-							AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+							AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 						}						
 						bMouse = "5";
 						if (!IsInvoking("TimerTakeCoinWin"))
@@ -125,11 +124,11 @@ public partial class MenuPanel : MonoBehaviour
 						// The payout pace depends on the stake, and each 20c delay is about 2.5
 						// times shorter than the 10c one (0.014703 / 0.005881 ≈ 2.5). Any other
 						// room string in this branch schedules nothing.
-						if(roommoney == "10c")
+						if(room == "10c")
 						{
 							Invoke("TimerNilai", 0.014703f);
 						}
-						else if(roommoney == "20c")
+						else if(room == "20c")
 						{
 							Invoke("TimerNilai", 0.005881f);
 						}
@@ -139,14 +138,14 @@ public partial class MenuPanel : MonoBehaviour
 						// The bonus counter drains first, at 0.02 s per coin, before the payout
 						// counter is touched. Example: a full 400 bonus takes at least 400 × 0.02
 						// = 8 s.
-						NilaiBonusRoyalFlush.text = System.Convert.ToString(bonusrase - 1);
+						NilaiBonusRoyalFlush.text = Convert.ToString(bonusKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
-							HasilWin.text = System.Convert.ToString(menangxrase + 1);
+							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
 						{
-							AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+							AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 						}
 						Invoke("TimerNilai", 0.02f);						
 						return;
@@ -155,7 +154,7 @@ public partial class MenuPanel : MonoBehaviour
 				else
 				{
 					// Other rooms use the same finish steps as the 10c and 20c case above.
-					if (rase == 0)
+					if (nilaiKartu == 0)
 					{						
 						if (bMouse != "7")
 						{
@@ -208,15 +207,15 @@ public partial class MenuPanel : MonoBehaviour
 									BackgroundNilaiBonus.gameObject.SetActive(false);
 								}
 								NilaiBonus.gameObject.SetActive(false);
-								NilaiRoyalFlush.text = System.Convert.ToString(rase - 1);
+								NilaiRoyalFlush.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
-									HasilWin.text = System.Convert.ToString(menangxrase + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -228,7 +227,7 @@ public partial class MenuPanel : MonoBehaviour
 								// either of those delays.
 								Invoke("TimerNilai", 0.0006125f);								
 							}
-							else if (bonusrase == 0)
+							else if (bonusKartu == 0)
 							{
 								if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
@@ -237,30 +236,30 @@ public partial class MenuPanel : MonoBehaviour
 									BackgroundNilaiBonus.gameObject.SetActive(true);
 								}
 								NilaiBonus.gameObject.SetActive(true);
-								NilaiBonus.text = System.Convert.ToString(bonus - 1);
+								NilaiBonus.text = Convert.ToString(bonus - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									// Allnew blanks the payout line while NilaiBonus drains, and
 									// the line comes back once the payout counter starts.
 									HasilPerhitungan.text = "";
-									HasilWin.text = System.Convert.ToString(menangxrase + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
 							else
 							{
-								NilaiBonusRoyalFlush.text = System.Convert.ToString(bonusrase - 1);
+								NilaiBonusRoyalFlush.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangxrase + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
@@ -269,17 +268,17 @@ public partial class MenuPanel : MonoBehaviour
 						{
 							// With unequal bets, NilaiBonus is skipped: the hand bonus counter
 							// drains first, then the payout counter.
-							if (bonusrase == 0)
+							if (bonusKartu == 0)
 							{
-								NilaiRoyalFlush.text = System.Convert.ToString(rase - 1);
+								NilaiRoyalFlush.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
-									HasilWin.text = System.Convert.ToString(menangxrase + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -291,14 +290,14 @@ public partial class MenuPanel : MonoBehaviour
 							}
 							else
 							{
-								NilaiBonusRoyalFlush.text = System.Convert.ToString(bonusrase - 1);
+								NilaiBonusRoyalFlush.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangxrase + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
@@ -312,15 +311,15 @@ public partial class MenuPanel : MonoBehaviour
 				// counters. The bonus is reloaded to 200, and the sprite index is 16 for eStatus
 				// "5K4K" and 12 otherwise.
 				int bonus = int.Parse(NilaiBonus.text);
-				int bonus5kingkart = int.Parse(NilaiBonus5ofAKing.text);
-				int fivekingkart = int.Parse(NilaiAKingOf5.text);
-				int menangxfive = int.Parse(HasilWin.text);
+				int bonusKartu = int.Parse(NilaiBonus5ofAKing.text);
+				int nilaiKartu = int.Parse(NilaiAKingOf5.text);
+				int menang = int.Parse(HasilWin.text);
 				int bBet = int.Parse(bPlay);
-				string roommoney = Room.text;
+				string room = Room.text;
 				NilaiBet();
-				if (roommoney == "10c" || roommoney == "20c")
+				if (room == "10c" || room == "20c")
 				{
-					if (fivekingkart == 0)
+					if (nilaiKartu == 0)
 					{
 						if (bMouse != "7")
 						{
@@ -357,17 +356,17 @@ public partial class MenuPanel : MonoBehaviour
 							}
 						}
 					}
-					else if (bonus5kingkart == 0)
+					else if (bonusKartu == 0)
 					{
-						NilaiAKingOf5.text = System.Convert.ToString(fivekingkart - 1);
+						NilaiAKingOf5.text = Convert.ToString(nilaiKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
-							HasilWin.text = System.Convert.ToString(menangxfive + 1);
+							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
 						{
-							AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+							AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 						}
 						bMouse = "5";
 						if (!IsInvoking("TimerTakeCoinWin"))
@@ -375,34 +374,34 @@ public partial class MenuPanel : MonoBehaviour
 							InvokeRepeating("TimerTakeCoinWin", 0f, 0.25f);
 						}
 						TombolBetCollect.interactable = true;
-						if(roommoney == "10c")
+						if(room == "10c")
 						{
 							// The 10c and 20c delays again differ by about 2.5 times (0.026294 /
 							// 0.010517 ≈ 2.5).
 							Invoke("TimerNilai", 0.026294f);
 						}
-						else if(roommoney == "20c")
+						else if(room == "20c")
 						{
 							Invoke("TimerNilai", 0.010517f);
 						}						
 					}
 					else
 					{
-						NilaiBonus5ofAKing.text = System.Convert.ToString(bonus5kingkart - 1);
+						NilaiBonus5ofAKing.text = Convert.ToString(bonusKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
-							HasilWin.text = System.Convert.ToString(menangxfive + 1);
+							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
 						{
-							AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+							AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 						}
 						Invoke("TimerNilai", 0.02f);
 					}
 				}
 				else
 				{
-					if (fivekingkart == 0)
+					if (nilaiKartu == 0)
 					{
 						if (bMouse != "7")
 						{
@@ -450,15 +449,15 @@ public partial class MenuPanel : MonoBehaviour
 									BackgroundNilaiBonus.gameObject.SetActive(false);
 								}
 								NilaiBonus.gameObject.SetActive(false);
-								NilaiAKingOf5.text = System.Convert.ToString(fivekingkart - 1);
+								NilaiAKingOf5.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
-									HasilWin.text = System.Convert.ToString(menangxfive + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -469,52 +468,52 @@ public partial class MenuPanel : MonoBehaviour
 								// The other-rooms pace for this hand is 0.0028 s per coin.
 								Invoke("TimerNilai", 0.0028f);
 							}
-							else if (bonus5kingkart == 0)
+							else if (bonusKartu == 0)
 							{
 								if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
 									BackgroundNilaiBonus.gameObject.SetActive(true);
 								}
 								NilaiBonus.gameObject.SetActive(true);
-								NilaiBonus.text = System.Convert.ToString(bonus - 1);
+								NilaiBonus.text = Convert.ToString(bonus - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "";
-									HasilWin.text = System.Convert.ToString(menangxfive + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
 							else
 							{
-								NilaiBonus5ofAKing.text = System.Convert.ToString(bonus5kingkart - 1);
+								NilaiBonus5ofAKing.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangxfive + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
 						}
 						else
 						{
-							if (bonus5kingkart == 0)
+							if (bonusKartu == 0)
 							{
-								NilaiAKingOf5.text = System.Convert.ToString(fivekingkart - 1);
+								NilaiAKingOf5.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
-									HasilWin.text = System.Convert.ToString(menangxfive + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -526,14 +525,14 @@ public partial class MenuPanel : MonoBehaviour
 							}
 							else
 							{
-								NilaiBonus5ofAKing.text = System.Convert.ToString(bonus5kingkart - 1);
+								NilaiBonus5ofAKing.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangxfive + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
@@ -547,15 +546,15 @@ public partial class MenuPanel : MonoBehaviour
 				// counters. The bonus is reloaded to 100, and the sprite index is 36 for "STRM" or
 				// "STR4K" and 32 otherwise.
 				int bonus = int.Parse(NilaiBonus.text);
-				int bonuscard = int.Parse(NilaiBonusStraightFlush.text);
-				int straightflushcard = int.Parse(NilaiStraightFlush.text);
-				int menangxstr = int.Parse(HasilWin.text);
+				int bonusKartu = int.Parse(NilaiBonusStraightFlush.text);
+				int nilaiKartu = int.Parse(NilaiStraightFlush.text);
+				int menang = int.Parse(HasilWin.text);
 				int bBet = int.Parse(bPlay);
-				string roommoney = Room.text;
+				string room = Room.text;
 				NilaiBet();
-				if (roommoney == "10c" || roommoney == "20c")
+				if (room == "10c" || room == "20c")
 				{
-					if (straightflushcard == 0)
+					if (nilaiKartu == 0)
 					{
 						if (bMouse != "7")
 						{
@@ -592,17 +591,17 @@ public partial class MenuPanel : MonoBehaviour
 							}
 						}
 					}
-					else if (bonuscard == 0)
+					else if (bonusKartu == 0)
 					{
-						NilaiStraightFlush.text = System.Convert.ToString(straightflushcard - 1);
+						NilaiStraightFlush.text = Convert.ToString(nilaiKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
-							HasilWin.text = System.Convert.ToString(menangxstr + 1);
+							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
 						{
-							AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+							AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 						}
 						bMouse = "5";
 						if (!IsInvoking("TimerTakeCoinWin"))
@@ -610,33 +609,33 @@ public partial class MenuPanel : MonoBehaviour
 							InvokeRepeating("TimerTakeCoinWin", 0f, 0.25f);
 						}
 						TombolBetCollect.interactable = true;
-						if(roommoney == "10c")
+						if(room == "10c")
 						{
 							// The ratio is again about 2.5 (0.036914 / 0.014765 ≈ 2.5).
 							Invoke("TimerNilai", 0.036914f);
 						}
-						else if(roommoney == "20c")
+						else if(room == "20c")
 						{
 							Invoke("TimerNilai", 0.014765f);
 						}
 					}
 					else
 					{
-						NilaiBonusStraightFlush.text = System.Convert.ToString(bonuscard - 1);
+						NilaiBonusStraightFlush.text = Convert.ToString(bonusKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
-							HasilWin.text = System.Convert.ToString(menangxstr + 1);
+							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
 						{
-							AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+							AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 						}
 						Invoke("TimerNilai", 0.02f);
 					}
 				}
 				else
 				{
-					if (straightflushcard == 0)
+					if (nilaiKartu == 0)
 					{
 						if (bMouse != "7")
 						{
@@ -684,15 +683,15 @@ public partial class MenuPanel : MonoBehaviour
 									BackgroundNilaiBonus.gameObject.SetActive(false);
 								}
 								NilaiBonus.gameObject.SetActive(false);
-								NilaiStraightFlush.text = System.Convert.ToString(straightflushcard - 1);
+								NilaiStraightFlush.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
-									HasilWin.text = System.Convert.ToString(menangxstr + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -703,52 +702,52 @@ public partial class MenuPanel : MonoBehaviour
 								// The other-rooms pace for this hand is 0.0047 s per coin.
 								Invoke("TimerNilai", 0.0047f);
 							}
-							else if (bonuscard == 0)
+							else if (bonusKartu == 0)
 							{
 								if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
 									BackgroundNilaiBonus.gameObject.SetActive(true);
 								}
 								NilaiBonus.gameObject.SetActive(true);
-								NilaiBonus.text = System.Convert.ToString(bonus - 1);
+								NilaiBonus.text = Convert.ToString(bonus - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "";
-									HasilWin.text = System.Convert.ToString(menangxstr + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
 							else
 							{
-								NilaiBonusStraightFlush.text = System.Convert.ToString(bonuscard - 1);
+								NilaiBonusStraightFlush.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangxstr + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
 						}
 						else
 						{
-							if (bonuscard == 0)
+							if (bonusKartu == 0)
 							{
-								NilaiStraightFlush.text = System.Convert.ToString(straightflushcard - 1);
+								NilaiStraightFlush.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
-									HasilWin.text = System.Convert.ToString(menangxstr + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -760,14 +759,14 @@ public partial class MenuPanel : MonoBehaviour
 							}
 							else
 							{
-								NilaiBonusStraightFlush.text = System.Convert.ToString(bonuscard - 1);
+								NilaiBonusStraightFlush.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangxstr + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
@@ -781,15 +780,15 @@ public partial class MenuPanel : MonoBehaviour
 				// counters. The bonus is reloaded to 50, and the sprite index is 10 for "4K4K" or
 				// "4KM" and 6 otherwise.
 				int bonus = int.Parse(NilaiBonus.text);
-				int bonus4kingkart = int.Parse(NilaiBonus4ofAKing.text);
-				int fourkingkart = int.Parse(NilaiAKingOf4.text);
-				int menangx4 = int.Parse(HasilWin.text);
+				int bonusKartu = int.Parse(NilaiBonus4ofAKing.text);
+				int nilaiKartu = int.Parse(NilaiAKingOf4.text);
+				int menang = int.Parse(HasilWin.text);
 				int bBet = int.Parse(bPlay);
-				string roommoney = Room.text;
+				string room = Room.text;
 				NilaiBet();
-				if (roommoney == "10c" || roommoney == "20c")
+				if (room == "10c" || room == "20c")
 				{
-					if (fourkingkart == 0)
+					if (nilaiKartu == 0)
 					{
 						if (bMouse != "7")
 						{
@@ -826,17 +825,17 @@ public partial class MenuPanel : MonoBehaviour
 							}
 						}
 					}
-					else if (bonus4kingkart == 0)
+					else if (bonusKartu == 0)
 					{
-						NilaiAKingOf4.text = System.Convert.ToString(fourkingkart - 1);
+						NilaiAKingOf4.text = Convert.ToString(nilaiKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
-							HasilWin.text = System.Convert.ToString(menangx4 + 1);
+							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
 						{
-							AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+							AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 						}
 						bMouse = "5";
 						if (!IsInvoking("TimerTakeCoinWin"))
@@ -844,33 +843,33 @@ public partial class MenuPanel : MonoBehaviour
 							InvokeRepeating("TimerTakeCoinWin", 0f, 0.25f);
 						}
 						TombolBetCollect.interactable = true;
-						if(roommoney == "10c")
+						if(room == "10c")
 						{
 							// The ratio is again about 2.5 (0.087581 / 0.035032 ≈ 2.5).
 							Invoke("TimerNilai", 0.087581f);
 						}
-						else if(roommoney == "20c")
+						else if(room == "20c")
 						{
 							Invoke("TimerNilai", 0.035032f);
 						}
 					}
 					else
 					{
-						NilaiBonus4ofAKing.text = System.Convert.ToString(bonus4kingkart - 1);
+						NilaiBonus4ofAKing.text = Convert.ToString(bonusKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
-							HasilWin.text = System.Convert.ToString(menangx4 + 1);
+							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
 						{
-							AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+							AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 						}
 						Invoke("TimerNilai", 0.02f);
 					}
 				}
 				else
 				{
-					if (fourkingkart == 0)
+					if (nilaiKartu == 0)
 					{
 						if (bMouse != "7")
 						{
@@ -918,15 +917,15 @@ public partial class MenuPanel : MonoBehaviour
 									BackgroundNilaiBonus.gameObject.SetActive(false);
 								}
 								NilaiBonus.gameObject.SetActive(false);
-								NilaiAKingOf4.text = System.Convert.ToString(fourkingkart - 1);
+								NilaiAKingOf4.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
-									HasilWin.text = System.Convert.ToString(menangx4 + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -937,52 +936,52 @@ public partial class MenuPanel : MonoBehaviour
 								// The other-rooms pace for this hand is 0.016 s per coin.
 								Invoke("TimerNilai", 0.016f);
 							}
-							else if (bonus4kingkart == 0)
+							else if (bonusKartu == 0)
 							{
 								if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
 									BackgroundNilaiBonus.gameObject.SetActive(true);
 								}
 								NilaiBonus.gameObject.SetActive(true);
-								NilaiBonus.text = System.Convert.ToString(bonus - 1);
+								NilaiBonus.text = Convert.ToString(bonus - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "";
-									HasilWin.text = System.Convert.ToString(menangx4 + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
 							else
 							{
-								NilaiBonus4ofAKing.text = System.Convert.ToString(bonus4kingkart - 1);
+								NilaiBonus4ofAKing.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangx4 + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
 						}
 						else
 						{
-							if (bonus4kingkart == 0)
+							if (bonusKartu == 0)
 							{
-								NilaiAKingOf4.text = System.Convert.ToString(fourkingkart - 1);
+								NilaiAKingOf4.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
-									HasilWin.text = System.Convert.ToString(menangx4 + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -994,14 +993,14 @@ public partial class MenuPanel : MonoBehaviour
 							}
 							else
 							{
-								NilaiBonus4ofAKing.text = System.Convert.ToString(bonus4kingkart - 1);
+								NilaiBonus4ofAKing.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangx4 + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
@@ -1013,10 +1012,10 @@ public partial class MenuPanel : MonoBehaviour
 			{
 				// Full house has no room pace and no bet check, and every coin is paced at 0.02 s.
 				// Its bonus counter is paid only when the AngkaFull card matches a Colok value.
-				int bonusguna = int.Parse(NilaiBonusFullHouse.text);
-				int fullcard = int.Parse(NilaiFullHouse.text);
-				int menangxfull = int.Parse(HasilWin.text);
-				if (fullcard == 0)
+				int bonusKartu = int.Parse(NilaiBonusFullHouse.text);
+				int nilaiKartu = int.Parse(NilaiFullHouse.text);
+				int menang = int.Parse(HasilWin.text);
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1053,26 +1052,26 @@ public partial class MenuPanel : MonoBehaviour
 					{
 						// A "10" on AngkaFull is compared as "0", so a ten has to appear as "0" in
 						// the Colok values to match.
-						string cardcolor = AngkaFull.text;
-						if(cardcolor == "10")
+						string colok = AngkaFull.text;
+						if(colok == "10")
 						{
-							cardcolor = "0";
+							colok = "0";
 						}
-						if (cardcolor == Colok1 || cardcolor == Colok2)
+						if (colok == Colok1 || colok == Colok2)
 						{
 							// On a match, the bonus counter drains first and the payout counter
 							// after it.
-							if (bonusguna == 0)
+							if (bonusKartu == 0)
 							{
-								NilaiFullHouse.text = System.Convert.ToString(fullcard - 1);
+								NilaiFullHouse.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
-									HasilWin.text = System.Convert.ToString(menangxfull + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -1084,14 +1083,14 @@ public partial class MenuPanel : MonoBehaviour
 							}
 							else
 							{
-								NilaiBonusFullHouse.text = System.Convert.ToString(bonusguna - 1);
+								NilaiBonusFullHouse.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangxfull + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
@@ -1101,15 +1100,15 @@ public partial class MenuPanel : MonoBehaviour
 							// With no match, the bonus counter is never touched and only the
 							// payout counter drains. This path does not start TimerTakeCoinWin, so
 							// it starts only at the finish in Allnew.
-							NilaiFullHouse.text = System.Convert.ToString(fullcard - 1);
+							NilaiFullHouse.text = Convert.ToString(nilaiKartu - 1);
 							if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 							{
 								HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
-								HasilWin.text = System.Convert.ToString(menangxfull + 1);
+								HasilWin.text = Convert.ToString(menang + 1);
 							}
 							else if (DataGlobal.instance.PilihanTipeGame == "Original")
 							{
-								AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+								AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 							}
 							bMouse = "5";
 							TombolBetCollect.interactable = true;
@@ -1118,24 +1117,24 @@ public partial class MenuPanel : MonoBehaviour
 					}
 					else
 					{
-						string cardcolor = AngkaFull.text;
-						if(cardcolor == "10")
+						string colok = AngkaFull.text;
+						if(colok == "10")
 						{
-							cardcolor = "0";
+							colok = "0";
 						}
-						if (cardcolor == Colok1 || cardcolor == Colok2 || cardcolor == Colok3)
+						if (colok == Colok1 || colok == Colok2 || colok == Colok3)
 						{
-							if (bonusguna == 0)
+							if (bonusKartu == 0)
 							{
-								NilaiFullHouse.text = System.Convert.ToString(fullcard - 1);
+								NilaiFullHouse.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
 									HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
-									HasilWin.text = System.Convert.ToString(menangxfull + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								bMouse = "5";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -1147,29 +1146,29 @@ public partial class MenuPanel : MonoBehaviour
 							}
 							else
 							{
-								NilaiBonusFullHouse.text = System.Convert.ToString(bonusguna - 1);
+								NilaiBonusFullHouse.text = Convert.ToString(bonusKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilWin.text = System.Convert.ToString(menangxfull + 1);
+									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
 								{
-									AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+									AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 								}
 								Invoke("TimerNilai", 0.02f);
 							}
 						}
 						else
 						{
-							NilaiFullHouse.text = System.Convert.ToString(fullcard - 1);
+							NilaiFullHouse.text = Convert.ToString(nilaiKartu - 1);
 							if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 							{
 								HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
-								HasilWin.text = System.Convert.ToString(menangxfull + 1);
+								HasilWin.text = Convert.ToString(menang + 1);
 							}
 							else if (DataGlobal.instance.PilihanTipeGame == "Original")
 							{
-								AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+								AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 							}
 							bMouse = "5";							
 							TombolBetCollect.interactable = true;
@@ -1182,9 +1181,9 @@ public partial class MenuPanel : MonoBehaviour
 			{
 				// Flush has a single counter paced at 0.02 s. TimerTakeCoinWin is started only at
 				// the finish, and only in Allnew.
-				int flushcard = int.Parse(NilaiFlush.text);
-				int menangxflush = int.Parse(HasilWin.text);
-				if (flushcard == 0)
+				int nilaiKartu = int.Parse(NilaiFlush.text);
+				int menang = int.Parse(HasilWin.text);
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1213,15 +1212,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					NilaiFlush.text = System.Convert.ToString(flushcard - 1);
+					NilaiFlush.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilFlush + NilaiFlush.text + "";
-						HasilWin.text = System.Convert.ToString(menangxflush + 1);
+						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					bMouse = "5";
 					TombolBetCollect.interactable = true;
@@ -1231,9 +1230,9 @@ public partial class MenuPanel : MonoBehaviour
 			else if(int.Parse(bType) == 4)
 			{
 				// Straight uses the same single-counter flow as the flush, with sprite index 30.
-				int straightcard = int.Parse(NilaiStraight.text);
-				int menangxstr = int.Parse(HasilWin.text);
-				if (straightcard == 0)
+				int nilaiKartu = int.Parse(NilaiStraight.text);
+				int menang = int.Parse(HasilWin.text);
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1262,15 +1261,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					NilaiStraight.text = System.Convert.ToString(straightcard - 1);
+					NilaiStraight.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilStraight + NilaiStraight.text + "";
-						HasilWin.text = System.Convert.ToString(menangxstr + 1);
+						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					bMouse = "5";
 					TombolBetCollect.interactable = true;
@@ -1280,9 +1279,9 @@ public partial class MenuPanel : MonoBehaviour
 			else if(int.Parse(bType) == 3)	
 			{
 				// Three of a kind uses the same single-counter flow, with sprite index 4.
-				int kartu = int.Parse(NilaiAKingOf3.text);
-				int menangx3 = int.Parse(HasilWin.text);
-				if (kartu == 0)
+				int nilaiKartu = int.Parse(NilaiAKingOf3.text);
+				int menang = int.Parse(HasilWin.text);
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1311,15 +1310,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{			
-                    NilaiAKingOf3.text = System.Convert.ToString(kartu-1);
+                    NilaiAKingOf3.text = Convert.ToString(nilaiKartu-1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilAKingOf3 + NilaiAKingOf3.text + "";
-						HasilWin.text = System.Convert.ToString(menangx3+1);
+						HasilWin.text = Convert.ToString(menang+1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					bMouse = "5";
 					TombolBetCollect.interactable = true;
@@ -1329,9 +1328,9 @@ public partial class MenuPanel : MonoBehaviour
 			else if(int.Parse(bType) == 2)	
 			{
 				// Two pair uses the same single-counter flow, with sprite index 2.
-				int paircards2 = int.Parse(NilaiPair2.text);
-				int menangxtwopair = int.Parse(HasilWin.text);
-				if (paircards2 == 0)
+				int nilaiKartu = int.Parse(NilaiPair2.text);
+				int menang = int.Parse(HasilWin.text);
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1360,15 +1359,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{			
-                    NilaiPair2.text = System.Convert.ToString(paircards2 - 1);
+                    NilaiPair2.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilPair2 + NilaiPair2.text + "";
-						HasilWin.text = System.Convert.ToString(menangxtwopair + 1);
+						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					bMouse = "5";
 					TombolBetCollect.interactable = true;
@@ -1378,9 +1377,9 @@ public partial class MenuPanel : MonoBehaviour
 			else if(int.Parse(bType) == 1)	
 			{
 				// Ace pair uses the same single-counter flow, with sprite index 0.
-				int acecards = int.Parse(NilaiAcePair.text);
-				int menangxacepair = int.Parse(HasilWin.text);
-				if (acecards == 0)
+				int nilaiKartu = int.Parse(NilaiAcePair.text);
+				int menang = int.Parse(HasilWin.text);
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1409,15 +1408,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-                    NilaiAcePair.text = System.Convert.ToString(acecards - 1);
+                    NilaiAcePair.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilAcePair + NilaiAcePair.text + "";
-						HasilWin.text = System.Convert.ToString(menangxacepair + 1);
+						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					bMouse = "5";
 					TombolBetCollect.interactable = true;
@@ -1430,13 +1429,13 @@ public partial class MenuPanel : MonoBehaviour
 			// This is the jackpot count. lbType picks the counter from 10 to 7, and any other
 			// value does nothing and ends the chain. It never reads the bonus counters or bet01 to
 			// bet04.
-			string roommoney = Room.text;
-			int bonuscheck = int.Parse(lbType);
-			if (bonuscheck == 10)
+			string room = Room.text;
+			int jackpot = int.Parse(lbType);
+			if (jackpot == 10)
 			{
-				int rase = int.Parse(NilaiRoyalFlush.text);
+				int nilaiKartu = int.Parse(NilaiRoyalFlush.text);
 				int menang = int.Parse(HasilWin.text);				
-				if (rase == 0)
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1460,15 +1459,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					NilaiRoyalFlush.text = System.Convert.ToString(rase - 1);
+					NilaiRoyalFlush.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
-						HasilWin.text = System.Convert.ToString(menang + 1);
+						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					// bMouse "8" marks a jackpot count in progress, apart from the "5" of a
 					// regular count.
@@ -1480,11 +1479,11 @@ public partial class MenuPanel : MonoBehaviour
 					TombolBetCollect.interactable = true;
 					// These are the same room delays as the regular payout of this hand. Other
 					// rooms use 0.0006125 s here as well, whatever their bets.
-					if(roommoney == "10c")
+					if(room == "10c")
 					{
 					Invoke("TimerNilai", 0.014703f);
 					}
-					else if(roommoney == "20c")
+					else if(room == "20c")
 					{
 					Invoke("TimerNilai", 0.005881f);
 					}
@@ -1494,13 +1493,13 @@ public partial class MenuPanel : MonoBehaviour
 					}
 				}
 			}
-			else if (bonuscheck == 9)
+			else if (jackpot == 9)
 			{
 				// Five-of-a-kind jackpot: the same flow as the royal flush jackpot, with this
 				// hand's counter and delays.
-				int kingkart = int.Parse(NilaiAKingOf5.text);
+				int nilaiKartu = int.Parse(NilaiAKingOf5.text);
 				int menang = int.Parse(HasilWin.text);				
-				if (kingkart == 0)
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1520,15 +1519,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					NilaiAKingOf5.text = System.Convert.ToString(kingkart - 1);
+					NilaiAKingOf5.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
-						HasilWin.text = System.Convert.ToString(menang + 1);
+						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					bMouse = "8";
 					if (!IsInvoking("TimerTakeCoinWin"))
@@ -1536,11 +1535,11 @@ public partial class MenuPanel : MonoBehaviour
 						InvokeRepeating("TimerTakeCoinWin", 0f, 0.25f);
 					}	
 					TombolBetCollect.interactable = true;
-					if(roommoney == "10c")
+					if(room == "10c")
 					{
 					Invoke("TimerNilai", 0.026294f);
 					}
-					else if(roommoney == "20c")
+					else if(room == "20c")
 					{
 					Invoke("TimerNilai", 0.010517f);
 					}
@@ -1550,13 +1549,13 @@ public partial class MenuPanel : MonoBehaviour
 					}
 				}
 			}
-			else if (bonuscheck == 8)
+			else if (jackpot == 8)
 			{
 				// Straight flush jackpot: the same flow as the royal flush jackpot, with this
 				// hand's counter and delays.
-				int straightflushcard = int.Parse(NilaiStraightFlush.text);
+				int nilaiKartu = int.Parse(NilaiStraightFlush.text);
 				int menang = int.Parse(HasilWin.text);				
-				if (straightflushcard == 0)
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1576,15 +1575,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					NilaiStraightFlush.text = System.Convert.ToString(straightflushcard - 1);
+					NilaiStraightFlush.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
-						HasilWin.text = System.Convert.ToString(menang + 1);
+						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					bMouse = "8";
 					if (!IsInvoking("TimerTakeCoinWin"))
@@ -1592,11 +1591,11 @@ public partial class MenuPanel : MonoBehaviour
 						InvokeRepeating("TimerTakeCoinWin", 0f, 0.25f);
 					}
 					TombolBetCollect.interactable = true;
-					if(roommoney == "10c")
+					if(room == "10c")
 					{
 					Invoke("TimerNilai", 0.036914f);
 					}
-					else if(roommoney == "20c")
+					else if(room == "20c")
 					{
 					Invoke("TimerNilai", 0.014765f);
 					}
@@ -1606,13 +1605,13 @@ public partial class MenuPanel : MonoBehaviour
 					}
 				}
 			}
-			else if (bonuscheck == 7)
+			else if (jackpot == 7)
 			{
 				// Four-of-a-kind jackpot: the same flow as the royal flush jackpot, with this
 				// hand's counter and delays.
-				int fourkingkart = int.Parse(NilaiAKingOf4.text);
+				int nilaiKartu = int.Parse(NilaiAKingOf4.text);
 				int menang = int.Parse(HasilWin.text);				
-				if (fourkingkart == 0)
+				if (nilaiKartu == 0)
 				{
 					if (bMouse != "7")
 					{
@@ -1632,15 +1631,15 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					NilaiAKingOf4.text = System.Convert.ToString(fourkingkart - 1);
+					NilaiAKingOf4.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
 						HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
-						HasilWin.text = System.Convert.ToString(menang + 1);
+						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
 					{
-						AngkaCredit.text = System.Convert.ToString(NilaiCredit + 1);
+						AngkaCredit.text = Convert.ToString(NilaiCredit + 1);
 					}
 					bMouse = "8";
 					if (!IsInvoking("TimerTakeCoinWin"))
@@ -1648,11 +1647,11 @@ public partial class MenuPanel : MonoBehaviour
 						InvokeRepeating("TimerTakeCoinWin", 0f, 0.25f);
 					}
 					TombolBetCollect.interactable = true;
-					if(roommoney == "10c")
+					if(room == "10c")
 					{
 					Invoke("TimerNilai", 0.087581f);
 					}
-					else if(roommoney == "20c")
+					else if(room == "20c")
 					{
 					Invoke("TimerNilai", 0.035032f);
 					}

@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using UnityEngine.SceneManagement;
 using System;
-using System.Security.Cryptography;
 using UnityEngine.Networking;
 
 public partial class MenuPanel : MonoBehaviour{
@@ -42,7 +40,7 @@ public partial class MenuPanel : MonoBehaviour{
 		// int.Parse throws on anything else, and the repeating invoke would then log the exception
 		// on each tick.
 		TakeCoinWin = int.Parse(lbTimerTakeCoinWin);
-		lbTimerTakeCoinWin = System.Convert.ToString(TakeCoinWin + 1);
+		lbTimerTakeCoinWin = Convert.ToString(TakeCoinWin + 1);
 		// The bet button alternates between sprite 1 on phase 0 and sprite 0 on phase 1.
 		if (TakeCoinWin == 0) {
 			ImageTombolBet.sprite = ImageTombolBetSprites[1];
@@ -59,7 +57,7 @@ public partial class MenuPanel : MonoBehaviour{
 		// and resets to "0". A start value other than "0" or "1" only keeps counting and changes
 		// nothing on screen.
 		gantian6 = int.Parse(lbTimer);
-		lbTimer = System.Convert.ToString(gantian6 + 1);
+		lbTimer = Convert.ToString(gantian6 + 1);
 		if (gantian6 == 0) {
 			// Each hand uses a consecutive sprite pair. Across these timers the indices run up to
 			// 37, so BackgroundHasilPlaySprites needs at least 38 entries.
@@ -79,7 +77,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerLimaofAkindM(){
 		gantian6 = int.Parse(lbTimer);
-		lbTimer = System.Convert.ToString(gantian6 + 1);
+		lbTimer = Convert.ToString(gantian6 + 1);
 		if (gantian6 == 0) {
 			BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[16];
 			HasilPerhitungan.text = "";
@@ -95,7 +93,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerSTRFlushM(){
 		gantian6 = int.Parse(lbTimer);
-		lbTimer = System.Convert.ToString(gantian6 + 1);
+		lbTimer = Convert.ToString(gantian6 + 1);
 		if (gantian6 == 0) {
 			BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[36];
 			HasilPerhitungan.text = "";
@@ -111,7 +109,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerEmpatofAkindM(){
 		gantian6 = int.Parse(lbTimer);
-		lbTimer = System.Convert.ToString(gantian6 + 1);
+		lbTimer = Convert.ToString(gantian6 + 1);
 		if (gantian6 == 0) {
 			BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[10];
 			HasilPerhitungan.text = "";
@@ -127,7 +125,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerRoyalFlushJP(){
 		gantian6 = int.Parse(lbTimer);
-		lbTimer = System.Convert.ToString(gantian6 + 1);
+		lbTimer = Convert.ToString(gantian6 + 1);
 		// "Allnew" blinks a sprite pair with payout text. "Original" toggles a dedicated
 		// background object. Any other game type only advances the counter.
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
@@ -152,7 +150,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerLimaofAkindJP(){
 		gantian6 = int.Parse(lbTimer);
-		lbTimer = System.Convert.ToString(gantian6 + 1);
+		lbTimer = Convert.ToString(gantian6 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian6 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[14];
@@ -175,7 +173,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerSTRFlushJP(){
 		gantian6 = int.Parse(lbTimer);
-		lbTimer = System.Convert.ToString(gantian6 + 1);
+		lbTimer = Convert.ToString(gantian6 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian6 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[34];
@@ -198,7 +196,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerEmpatofAkindJP(){
 		gantian6 = int.Parse(lbTimer);
-		lbTimer = System.Convert.ToString(gantian6 + 1);
+		lbTimer = Convert.ToString(gantian6 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian6 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[8];
@@ -223,7 +221,7 @@ public partial class MenuPanel : MonoBehaviour{
 		// bTimer is a counter separate from lbTimer, so this blink can run alongside an lb-timed
 		// one without resetting it.
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[24];
@@ -250,7 +248,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerLimaofAkind(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[12];
@@ -275,7 +273,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerSTRFlush(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[32];
@@ -300,7 +298,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerEmpatofAkind(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[6];
@@ -325,7 +323,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerFullHouse(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[18];
@@ -350,7 +348,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerFlush(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[20];
@@ -373,7 +371,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerStraight(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[30];
@@ -396,7 +394,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerTigaofAkind(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[4];
@@ -419,7 +417,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerDuaPair(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[2];
@@ -442,7 +440,7 @@ public partial class MenuPanel : MonoBehaviour{
 
 	private void TimerAcePair(){
 		gantian5 = int.Parse(bTimer);
-		bTimer = System.Convert.ToString(gantian5 + 1);
+		bTimer = Convert.ToString(gantian5 + 1);
 		if (DataGlobal.instance.PilihanTipeGame == "Allnew") {
 			if (gantian5 == 0) {
 				BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[0];
@@ -468,7 +466,7 @@ public partial class MenuPanel : MonoBehaviour{
 		// four-token one. Any other token count leaves eResult null, no branch matches, and
 		// control falls through to scanFullHouse3. Splitting on single spaces means doubled spaces
 		// add empty tokens and change the count.
-		ptgKartu = eData.Split(new[] { ' ' });
+		ptgKartu = eData.Split(' ');
 		string eResult=null;
 		if (ptgKartu.Length == 3) {
 			eResult = ptgKartu [1];
@@ -607,7 +605,7 @@ public partial class MenuPanel : MonoBehaviour{
 	}
 
 	private void scanFullHouse3(){
-		ptgKartu = eData.Split(new[] { ' ' });
+		ptgKartu = eData.Split(' ');
 		string eResult=null;
 		if (ptgKartu.Length == 3) {
 			eResult = ptgKartu [1];
@@ -687,7 +685,7 @@ public partial class MenuPanel : MonoBehaviour{
 	}
 
 	private void scanFlush3(){
-		ptgKartu = eData.Split(new[] { ' ' });
+		ptgKartu = eData.Split(' ');
 		string eResult=null;
 		if (ptgKartu.Length == 3) {
 			eResult = ptgKartu [1];

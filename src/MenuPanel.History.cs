@@ -1,13 +1,9 @@
 using System;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 using TMPro;
 using System.Collections;
-using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 
 public partial class MenuPanel : MonoBehaviour
@@ -255,51 +251,51 @@ public partial class MenuPanel : MonoBehaviour
 
                 if (eStatus == "RFM")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH MURNI " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH MURNI " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "RF4K")
                 {
                     eStatus = "RFM";
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH MINYAK " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH MINYAK " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "RF")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "5K")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 5 OF A KIND " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 5 OF A KIND " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "5K4K")
                 {
                     eStatus = "5KM";
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 5 OF A KIND MINYAK " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 5 OF A KIND MINYAK " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "STRM")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH MURNI " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH MURNI " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "STR4K")
                 {
                     eStatus = "STRM";
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH MINYAK " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH MINYAK " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "STR")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "4KM")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND MURNI " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND MURNI " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "4K4K")
                 {
                     eStatus = "4KM";
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND MINYAK " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND MINYAK " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "4K")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
 
                 string namanya = Username.text.Replace(" ", "+");
@@ -311,19 +307,19 @@ public partial class MenuPanel : MonoBehaviour
                 keterangan = "";
                 if (eStatusJP == "JPRF")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT ROYAL FLUSH " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT ROYAL FLUSH " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatusJP == "JP5K")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT 5 OF A KIND " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT 5 OF A KIND " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatusJP == "JPSTR")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT STRAIGHT FLUSH " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT STRAIGHT FLUSH " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatusJP == "JP4K")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT 4 OF A KIND " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT 4 OF A KIND " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 string namanya = Username.text.Replace(" ", "+");
                 StartCoroutine(KirimDataWin(keterangan, eStatusJP.Trim() + lbKecil.Trim(), bSatu.Trim() + bDua.Trim() + bTiga.Trim() + bEmpat.Trim() + bLima.Trim() + bEnam.Trim() + bTujuh.Trim(), tutup, awal, menang, akhir, totalBet, namanya));
@@ -352,51 +348,51 @@ public partial class MenuPanel : MonoBehaviour
                 
                 if (eStatus == "RFM")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH MURNI " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH MURNI " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "RF4K")
                 {
                     eStatus = "RFM";
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH MINYAK " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH MINYAK " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "RF")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET ROYAL FLUSH " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "5K")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 5 OF A KIND " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 5 OF A KIND " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "5K4K")
                 {
                     eStatus = "5KM";
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 5 OF A KIND MINYAK " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 5 OF A KIND MINYAK " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "STRM")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH MURNI " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH MURNI " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "STR4K")
                 {
                     eStatus = "STRM";
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH MINYAK " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH MINYAK " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "STR")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET STRAIGHT FLUSH " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "4KM")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND MURNI " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND MURNI " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "4K4K")
                 {
                     eStatus = "4KM";
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND MINYAK " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND MINYAK " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatus == "4K")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET 4 OF A KIND " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
 
                 string namanya = Username.text.Replace(" ", "+");
@@ -408,19 +404,19 @@ public partial class MenuPanel : MonoBehaviour
                 keterangan = "";
                 if (eStatusJP == "JPRF")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT ROYAL FLUSH " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT ROYAL FLUSH " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatusJP == "JP5K")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT 5 OF A KIND " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT 5 OF A KIND " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatusJP == "JPSTR")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT STRAIGHT FLUSH " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT STRAIGHT FLUSH " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 else if (eStatusJP == "JP4K")
                 {
-                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT 4 OF A KIND " + System.Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
+                    keterangan = Username.text + " # TABLE " + Meja.text + " GET JACKPOT 4 OF A KIND " + Convert.ToString(bet01 + bet02 + bet03 + bet04) + "c";
                 }
                 string namanya = Username.text.Replace(" ", "+");
                 StartCoroutine(KirimDataWin(keterangan, eStatusJP.Trim() + lbKecil.Trim(), bSatu.Trim() + bDua.Trim() + bTiga.Trim() + bEmpat.Trim() + bLima.Trim() + bEnam.Trim() + bTujuh.Trim(), tutup, awal, menang, akhir, totalBet, namanya));

@@ -343,8 +343,8 @@ public partial class MenuPanel : MonoBehaviour
     private void BonusRoyal()
     {
         NilaiBet();
-        int bb = (bet01 + bet02 + bet03 + bet04) * 40;
-        NilaiBonus.text = bb.ToString();
+        int bonus = (bet01 + bet02 + bet03 + bet04) * 40;
+        NilaiBonus.text = bonus.ToString();
 
         if (DataGlobal.instance.PilihanTipeGame == "Allnew")
         {
@@ -359,8 +359,8 @@ public partial class MenuPanel : MonoBehaviour
     {
         NilaiBet();
         // Five of a kind pays 20 times the total bet, so bets summing to 10 give 200.
-        int bb = (bet01 + bet02 + bet03 + bet04) * 20;
-        NilaiBonus.text = bb.ToString();
+        int bonus = (bet01 + bet02 + bet03 + bet04) * 20;
+        NilaiBonus.text = bonus.ToString();
 
         if (DataGlobal.instance.PilihanTipeGame == "Allnew")
         {
@@ -374,8 +374,8 @@ public partial class MenuPanel : MonoBehaviour
     {
         NilaiBet();
         // Straight flush pays 10 times the total bet, so bets summing to 10 give 100.
-        int bb = (bet01 + bet02 + bet03 + bet04) * 10;
-        NilaiBonus.text = bb.ToString();
+        int bonus = (bet01 + bet02 + bet03 + bet04) * 10;
+        NilaiBonus.text = bonus.ToString();
 
         if (DataGlobal.instance.PilihanTipeGame == "Allnew")
         {
@@ -389,8 +389,8 @@ public partial class MenuPanel : MonoBehaviour
     {
         NilaiBet();
         // Four of a kind pays 5 times the total bet, so bets summing to 10 give 50.
-        int bb = (bet01 + bet02 + bet03 + bet04) * 5;
-        NilaiBonus.text = bb.ToString();
+        int bonus = (bet01 + bet02 + bet03 + bet04) * 5;
+        NilaiBonus.text = bonus.ToString();
 
         if (DataGlobal.instance.PilihanTipeGame == "Allnew")
         {

@@ -1,10 +1,7 @@
-using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Networking;
 using TMPro;
-using UnityEngine.SceneManagement;
-using System.Linq.Expressions;
 
 public partial class MenuPanel : MonoBehaviour
 {
@@ -127,18 +124,18 @@ public partial class MenuPanel : MonoBehaviour
 			// Pairs are tried in position order 12, 13, ... 67. With matches at 1, 2 and 3, only
 			// 12 is marked, because 13 and 23 each reuse a card. With matches at 1, 2, 3 and 4,
 			// the marks are 12 and 34.
-			bool satukosong = false;
-			bool duakosong = false;
-			bool tigakosong = false;
-			bool empatkosong = false;
-			bool limakosong = false;
-			bool enamkosong = false;
-			bool tujuhkosong = false;
+			bool satuTerpakai = false;
+			bool duaTerpakai = false;
+			bool tigaTerpakai = false;
+			bool empatTerpakai = false;
+			bool limaTerpakai = false;
+			bool enamTerpakai = false;
+			bool tujuhTerpakai = false;
 
 			// Substring(1, 1) needs every card string to be at least two characters long, or it
 			// throws.
 			if (bSatu.Substring(1, 1) == bDua.Substring(1, 1) &&
-				satukosong == false && duakosong == false)
+				satuTerpakai == false && duaTerpakai == false)
 			{
 				// Fills the first empty Colok slot with the shared character. Slots that are
 				// already set are kept. Once all three are set, a further pair stores nothing, but
@@ -171,12 +168,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "12";
 				}
 
-				satukosong = true;
-				duakosong = true;
+				satuTerpakai = true;
+				duaTerpakai = true;
 			}
 
 			if (bSatu.Substring(1, 1) == bTiga.Substring(1, 1) &&
-				satukosong == false && tigakosong == false)
+				satuTerpakai == false && tigaTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -204,12 +201,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "13";
 				}
 
-				satukosong = true;
-				tigakosong = true;
+				satuTerpakai = true;
+				tigaTerpakai = true;
 			}
 
 			if (bSatu.Substring(1, 1) == bEmpat.Substring(1, 1) &&
-				satukosong == false && empatkosong == false)
+				satuTerpakai == false && empatTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -237,12 +234,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "14";
 				}
 
-				satukosong = true;
-				empatkosong = true;
+				satuTerpakai = true;
+				empatTerpakai = true;
 			}
 
 			if (bSatu.Substring(1, 1) == bLima.Substring(1, 1) &&
-				satukosong == false && limakosong == false)
+				satuTerpakai == false && limaTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -270,12 +267,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "15";
 				}
 
-				satukosong = true;
-				limakosong = true;
+				satuTerpakai = true;
+				limaTerpakai = true;
 			}
 
 			if (bSatu.Substring(1, 1) == bEnam.Substring(1, 1) &&
-				satukosong == false && enamkosong == false)
+				satuTerpakai == false && enamTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -303,12 +300,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "16";
 				}
 
-				satukosong = true;
-				enamkosong = true;
+				satuTerpakai = true;
+				enamTerpakai = true;
 			}
 
 			if (bSatu.Substring(1, 1) == bTujuh.Substring(1, 1) &&
-				satukosong == false && tujuhkosong == false)
+				satuTerpakai == false && tujuhTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -336,12 +333,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "17";
 				}
 
-				satukosong = true;
-				tujuhkosong = true;
+				satuTerpakai = true;
+				tujuhTerpakai = true;
 			}
 
 			if (bDua.Substring(1, 1) == bTiga.Substring(1, 1) &&
-				duakosong == false && tigakosong == false)
+				duaTerpakai == false && tigaTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -369,12 +366,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "23";
 				}
 
-				duakosong = true;
-				tigakosong = true;
+				duaTerpakai = true;
+				tigaTerpakai = true;
 			}
 
 			if (bDua.Substring(1, 1) == bEmpat.Substring(1, 1) &&
-				duakosong == false && empatkosong == false)
+				duaTerpakai == false && empatTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -402,12 +399,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "24";
 				}
 
-				duakosong = true;
-				empatkosong = true;
+				duaTerpakai = true;
+				empatTerpakai = true;
 			}
 
 			if (bDua.Substring(1, 1) == bLima.Substring(1, 1) &&
-				duakosong == false && limakosong == false)
+				duaTerpakai == false && limaTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -435,12 +432,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "25";
 				}
 
-				duakosong = true;
-				limakosong = true;
+				duaTerpakai = true;
+				limaTerpakai = true;
 			}
 
 			if (bDua.Substring(1, 1) == bEnam.Substring(1, 1) &&
-				duakosong == false && enamkosong == false)
+				duaTerpakai == false && enamTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -468,12 +465,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "26";
 				}
 
-				duakosong = true;
-				enamkosong = true;
+				duaTerpakai = true;
+				enamTerpakai = true;
 			}
 
 			if (bDua.Substring(1, 1) == bTujuh.Substring(1, 1) &&
-				duakosong == false && tujuhkosong == false)
+				duaTerpakai == false && tujuhTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -501,12 +498,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "27";
 				}
 
-				duakosong = true;
-				tujuhkosong = true;
+				duaTerpakai = true;
+				tujuhTerpakai = true;
 			}
 
 			if (bTiga.Substring(1, 1) == bEmpat.Substring(1, 1) &&
-				tigakosong == false && empatkosong == false)
+				tigaTerpakai == false && empatTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -534,12 +531,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "34";
 				}
 
-				tigakosong = true;
-				empatkosong = true;
+				tigaTerpakai = true;
+				empatTerpakai = true;
 			}
 
 			if (bTiga.Substring(1, 1) == bLima.Substring(1, 1) &&
-				tigakosong == false && limakosong == false)
+				tigaTerpakai == false && limaTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -567,12 +564,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "35";
 				}
 
-				tigakosong = true;
-				limakosong = true;
+				tigaTerpakai = true;
+				limaTerpakai = true;
 			}
 
 			if (bTiga.Substring(1, 1) == bEnam.Substring(1, 1) &&
-				tigakosong == false && enamkosong == false)
+				tigaTerpakai == false && enamTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -600,12 +597,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "36";
 				}
 
-				tigakosong = true;
-				enamkosong = true;
+				tigaTerpakai = true;
+				enamTerpakai = true;
 			}
 
 			if (bTiga.Substring(1, 1) == bTujuh.Substring(1, 1) &&
-				tigakosong == false && tujuhkosong == false)
+				tigaTerpakai == false && tujuhTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -633,12 +630,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "37";
 				}
 
-				tigakosong = true;
-				tujuhkosong = true;
+				tigaTerpakai = true;
+				tujuhTerpakai = true;
 			}
 
 			if (bEmpat.Substring(1, 1) == bLima.Substring(1, 1) &&
-				empatkosong == false && limakosong == false)
+				empatTerpakai == false && limaTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -666,12 +663,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "45";
 				}
 
-				empatkosong = true;
-				limakosong = true;
+				empatTerpakai = true;
+				limaTerpakai = true;
 			}
 
 			if (bEmpat.Substring(1, 1) == bEnam.Substring(1, 1) &&
-				empatkosong == false && enamkosong == false)
+				empatTerpakai == false && enamTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -699,12 +696,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "46";
 				}
 
-				empatkosong = true;
-				enamkosong = true;
+				empatTerpakai = true;
+				enamTerpakai = true;
 			}
 
 			if (bEmpat.Substring(1, 1) == bTujuh.Substring(1, 1) &&
-				empatkosong == false && tujuhkosong == false)
+				empatTerpakai == false && tujuhTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -732,12 +729,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "47";
 				}
 
-				empatkosong = true;
-				tujuhkosong = true;
+				empatTerpakai = true;
+				tujuhTerpakai = true;
 			}
 
 			if (bLima.Substring(1, 1) == bEnam.Substring(1, 1) &&
-				limakosong == false && enamkosong == false)
+				limaTerpakai == false && enamTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -765,12 +762,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "56";
 				}
 
-				limakosong = true;
-				enamkosong = true;
+				limaTerpakai = true;
+				enamTerpakai = true;
 			}
 
 			if (bLima.Substring(1, 1) == bTujuh.Substring(1, 1) &&
-				limakosong == false && tujuhkosong == false)
+				limaTerpakai == false && tujuhTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -798,12 +795,12 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "57";
 				}
 
-				limakosong = true;
-				tujuhkosong = true;
+				limaTerpakai = true;
+				tujuhTerpakai = true;
 			}
 
 			if (bEnam.Substring(1, 1) == bTujuh.Substring(1, 1) &&
-				enamkosong == false && tujuhkosong == false)
+				enamTerpakai == false && tujuhTerpakai == false)
 			{
 				if (Colok1 == "")
 				{
@@ -831,8 +828,8 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "67";
 				}
 
-				enamkosong = true;
-				tujuhkosong = true;
+				enamTerpakai = true;
+				tujuhTerpakai = true;
 			}
 
 			lanjutBacaKartuLagi2();
@@ -855,7 +852,7 @@ public partial class MenuPanel : MonoBehaviour
 		eScan = "1";
 
 		// int.Parse throws unless bPlay is a plain integer string.
-		int jh = int.Parse(bPlay);
+		int.Parse(bPlay);
 
 		NilaiBet();
 
@@ -1250,10 +1247,10 @@ public partial class MenuPanel : MonoBehaviour
 	/// </summary>
 	public void UbahColok()
 	{
-		int damn = int.Parse(bKlik);
-		int keren = int.Parse(bMouse);
+		int klik = int.Parse(bKlik);
+		int mouse = int.Parse(bMouse);
 
-		if (damn == 0 && keren == 0)
+		if (klik == 0 && mouse == 0)
 		{
 			// Steps through A, 2 to 10, J, Q, K and back to A. Text outside this list stays as it
 			// is, but the coroutine and the scan below still run.

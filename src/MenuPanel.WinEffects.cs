@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Application = UnityEngine.Application;
 public partial class MenuPanel : MonoBehaviour
 {
     /// <summary>
@@ -12,10 +11,10 @@ public partial class MenuPanel : MonoBehaviour
     /// </summary>
     private void MusikMain()
     {
-        int bankcode = int.Parse(bType);
+        int rank = int.Parse(bType);
         if (DataGlobal.instance.PilihanTipeGame=="Allnew")
         {
-            if (bankcode == 10)
+            if (rank == 10)
             {
                 loadingHujanUang.SetActive(true);
                 DataGlobal.instance.SoundWinRf();
@@ -45,7 +44,7 @@ public partial class MenuPanel : MonoBehaviour
 
                 BonusRoyal(); //Bonus
             }
-            else if (bankcode == 9)
+            else if (rank == 9)
             {
                 loadingHujanUang.SetActive(true);
                 DataGlobal.instance.SoundWin5k();
@@ -65,7 +64,7 @@ public partial class MenuPanel : MonoBehaviour
 
                 Bonus5(); //Bonus
             }
-            else if (bankcode == 8)
+            else if (rank == 8)
             {
                 loadingHujanUang.SetActive(true);
                 DataGlobal.instance.SoundWinStrf();
@@ -85,7 +84,7 @@ public partial class MenuPanel : MonoBehaviour
 
                 BonusSTR(); //Bonus
             }
-            else if (bankcode == 7)
+            else if (rank == 7)
             {
                 loadingHujanUang.SetActive(true);
                 DataGlobal.instance.SoundWin4k();
@@ -106,7 +105,7 @@ public partial class MenuPanel : MonoBehaviour
                 Bonus4(); //Bonus
             }
 
-            else if (bankcode == 6)
+            else if (rank == 6)
             {
                 // Two numbers are matched when both Colok3 and TutupColok3 are empty. Otherwise
                 // Colok3 is matched as well.
@@ -235,7 +234,7 @@ public partial class MenuPanel : MonoBehaviour
                     }
                 }
             }
-            else if (bankcode == 5)
+            else if (rank == 5)
             {
                 if (lbKodeJP == "B")
                 {
@@ -256,7 +255,7 @@ public partial class MenuPanel : MonoBehaviour
                     InvokeRepeating("TimerGoodLuck", 0f, 0.25f);
                 }
             }
-            else if (bankcode == 4)
+            else if (rank == 4)
             {
                 if (lbKodeJP == "B")
                 {
@@ -278,7 +277,7 @@ public partial class MenuPanel : MonoBehaviour
                 }
             }
 
-            else if (bankcode == 3)
+            else if (rank == 3)
             {
                 if (lbKodeJP == "B")
                 {
@@ -299,7 +298,7 @@ public partial class MenuPanel : MonoBehaviour
                     InvokeRepeating("TimerGoodLuck", 0f, 0.25f);
                 }
             }
-            else if (bankcode == 2)
+            else if (rank == 2)
             {
                 if (lbKodeJP == "B")
                 {
@@ -320,7 +319,7 @@ public partial class MenuPanel : MonoBehaviour
                     InvokeRepeating("TimerGoodLuck", 0f, 0.25f);
                 }
             }
-            else if (bankcode == 1)
+            else if (rank == 1)
             {
                 if (lbKodeJP == "B")
                 {
@@ -344,7 +343,7 @@ public partial class MenuPanel : MonoBehaviour
         }
         else if (DataGlobal.instance.PilihanTipeGame == "Original")
         {
-            if (bankcode == 10)
+            if (rank == 10)
             {
                 loadingHujanUang.SetActive(true);
                 DataGlobal.instance.SoundWinRf();
@@ -360,7 +359,7 @@ public partial class MenuPanel : MonoBehaviour
 
                 BonusRoyal(); //Bonus
             }
-            else if (bankcode == 9)
+            else if (rank == 9)
             {
                 loadingHujanUang.SetActive(true);
                 DataGlobal.instance.SoundWin5k();
@@ -373,7 +372,7 @@ public partial class MenuPanel : MonoBehaviour
 
                 Bonus5(); //Bonus
             }
-            else if (bankcode == 8)
+            else if (rank == 8)
             {
                 loadingHujanUang.SetActive(true);
                 DataGlobal.instance.SoundWinStrf();
@@ -386,7 +385,7 @@ public partial class MenuPanel : MonoBehaviour
 
                 BonusSTR(); //Bonus
             }
-            else if (bankcode == 7)
+            else if (rank == 7)
             {
                 loadingHujanUang.SetActive(true);
                 DataGlobal.instance.SoundWin4k();
@@ -400,7 +399,7 @@ public partial class MenuPanel : MonoBehaviour
                 Bonus4(); //Bonus
             }
 
-            else if (bankcode == 6)
+            else if (rank == 6)
             {
                 string BelakangKoma;
                 if (Colok3 == "" && TutupColok3=="")
@@ -498,7 +497,7 @@ public partial class MenuPanel : MonoBehaviour
                     }
                 }
             }
-            else if (bankcode == 5)
+            else if (rank == 5)
             {
                 InvokeRepeating("TimerFlush", 0f, 0.25f);
                 if (lbKodeJP == "B")
@@ -515,7 +514,7 @@ public partial class MenuPanel : MonoBehaviour
                     GetWinOrNot();
                 }
             }
-            else if (bankcode == 4)
+            else if (rank == 4)
             {
                 InvokeRepeating("TimerStraight", 0f, 0.25f);
                 if (lbKodeJP == "B")
@@ -533,7 +532,7 @@ public partial class MenuPanel : MonoBehaviour
                 }
             }
 
-            else if (bankcode == 3)
+            else if (rank == 3)
             {
                 InvokeRepeating("TimerTigaofAkind", 0f, 0.25f);
                 if (lbKodeJP == "B")
@@ -550,7 +549,7 @@ public partial class MenuPanel : MonoBehaviour
                     GetWinOrNot();
                 }
             }
-            else if (bankcode == 2)
+            else if (rank == 2)
             {
                 InvokeRepeating("TimerDuaPair", 0f, 0.25f);
                 if (lbKodeJP == "B")
@@ -567,7 +566,7 @@ public partial class MenuPanel : MonoBehaviour
                     GetWinOrNot();
                 }
             }
-            else if (bankcode == 1)
+            else if (rank == 1)
             {
                 InvokeRepeating("TimerAcePair", 0f, 0.25f);
                 if (lbKodeJP == "B")
@@ -634,7 +633,7 @@ public partial class MenuPanel : MonoBehaviour
     {
         if (lbType == "10")
         {
-            int NilaiWinRT = int.Parse(NilaiRoyalFlush.text);
+            int NilaiJP = int.Parse(NilaiRoyalFlush.text);
             // The source is zeroed as soon as it is read, so a second call adds 0 instead of
             // paying twice. For example, NilaiRoyalFlush "5000" with HasilWin "200" gives HasilWin
             // "5200" and NilaiRoyalFlush "0".
@@ -642,13 +641,13 @@ public partial class MenuPanel : MonoBehaviour
             if (DataGlobal.instance.PilihanTipeGame=="Allnew")
             {
                 int NilaiHasilWin = int.Parse(HasilWin.text);
-                HasilWin.text = Convert.ToString(NilaiWinRT + NilaiHasilWin);
+                HasilWin.text = Convert.ToString(NilaiJP + NilaiHasilWin);
             }
             else if(DataGlobal.instance.PilihanTipeGame == "Original")
             {
                 // The NilaiCredit field is also left holding the credit from before the win.
                 NilaiCredit = int.Parse(AngkaCredit.text);
-                AngkaCredit.text = Convert.ToString(NilaiWinRT + NilaiCredit);
+                AngkaCredit.text = Convert.ToString(NilaiJP + NilaiCredit);
             }
 
 
@@ -656,51 +655,51 @@ public partial class MenuPanel : MonoBehaviour
         }
         else if (lbType == "9")
         {
-            int NilaiWinRT = int.Parse(NilaiAKingOf5.text);
+            int NilaiJP = int.Parse(NilaiAKingOf5.text);
             NilaiAKingOf5.text = "0";
             if (DataGlobal.instance.PilihanTipeGame == "Allnew")
             {
                 int NilaiHasilWin = int.Parse(HasilWin.text);
-                HasilWin.text = Convert.ToString(NilaiWinRT + NilaiHasilWin);
+                HasilWin.text = Convert.ToString(NilaiJP + NilaiHasilWin);
             }
             else if (DataGlobal.instance.PilihanTipeGame == "Original")
             {
                 NilaiCredit = int.Parse(AngkaCredit.text);
-                AngkaCredit.text = Convert.ToString(NilaiWinRT + NilaiCredit);
+                AngkaCredit.text = Convert.ToString(NilaiJP + NilaiCredit);
             }
 
             
         }
         else if (lbType == "8")
         {
-            int NilaiWinRT = int.Parse(NilaiStraightFlush.text);
+            int NilaiJP = int.Parse(NilaiStraightFlush.text);
             NilaiStraightFlush.text = "0";
             if (DataGlobal.instance.PilihanTipeGame == "Allnew")
             {
                 int NilaiHasilWin = int.Parse(HasilWin.text);
-                HasilWin.text = Convert.ToString(NilaiWinRT + NilaiHasilWin);
+                HasilWin.text = Convert.ToString(NilaiJP + NilaiHasilWin);
             }
             else if (DataGlobal.instance.PilihanTipeGame == "Original")
             {
                 NilaiCredit = int.Parse(AngkaCredit.text);
-                AngkaCredit.text = Convert.ToString(NilaiWinRT + NilaiCredit);
+                AngkaCredit.text = Convert.ToString(NilaiJP + NilaiCredit);
             }
 
             
         }
         else if (lbType == "7")
         {
-            int NilaiWinRT = int.Parse(NilaiAKingOf4.text);
+            int NilaiJP = int.Parse(NilaiAKingOf4.text);
             NilaiAKingOf4.text = "0";
             if (DataGlobal.instance.PilihanTipeGame == "Allnew")
             {
                 int NilaiHasilWin = int.Parse(HasilWin.text);
-                HasilWin.text = Convert.ToString(NilaiWinRT + NilaiHasilWin);
+                HasilWin.text = Convert.ToString(NilaiJP + NilaiHasilWin);
             }
             else if (DataGlobal.instance.PilihanTipeGame == "Original")
             {
                 NilaiCredit = int.Parse(AngkaCredit.text);
-                AngkaCredit.text = Convert.ToString(NilaiWinRT + NilaiCredit);
+                AngkaCredit.text = Convert.ToString(NilaiJP + NilaiCredit);
             }
 
             
