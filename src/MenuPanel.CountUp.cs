@@ -73,7 +73,7 @@ public partial class MenuPanel : MonoBehaviour
 									CancelInvoke("TimerRoyalFlush");
 									BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[24];
 								}
-								HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
+								HasilPerhitungan.text = HasilRoyalFlush + NilaiRoyalFlush.text;
 								HasilPerhitungan.color = Color.gray;
 								// bMouse "6" records a finished count. "5" is set while a payout
 								// counter drains, and "8" while a jackpot drains.
@@ -108,7 +108,7 @@ public partial class MenuPanel : MonoBehaviour
 						NilaiRoyalFlush.text = Convert.ToString(nilaiKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
-							HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
+							HasilPerhitungan.text = HasilRoyalFlush + NilaiRoyalFlush.text;
 							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -171,7 +171,7 @@ public partial class MenuPanel : MonoBehaviour
 									CancelInvoke("TimerRoyalFlush");
 									BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[24];
 								}
-								HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
+								HasilPerhitungan.text = HasilRoyalFlush + NilaiRoyalFlush.text;
 								HasilPerhitungan.color = Color.gray;
 								bMouse = "6";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -210,7 +210,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiRoyalFlush.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
+									HasilPerhitungan.text = HasilRoyalFlush + NilaiRoyalFlush.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -273,7 +273,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiRoyalFlush.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
+									HasilPerhitungan.text = HasilRoyalFlush + NilaiRoyalFlush.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -336,7 +336,7 @@ public partial class MenuPanel : MonoBehaviour
 									CancelInvoke("TimerLimaofAkind");
 									BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[12];
 								}
-								HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
+								HasilPerhitungan.text = HasilAKingOf5 + NilaiAKingOf5.text;
 								HasilPerhitungan.color = Color.gray;
 								bMouse = "6";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -361,7 +361,7 @@ public partial class MenuPanel : MonoBehaviour
 						NilaiAKingOf5.text = Convert.ToString(nilaiKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
-							HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
+							HasilPerhitungan.text = HasilAKingOf5 + NilaiAKingOf5.text;
 							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -418,7 +418,7 @@ public partial class MenuPanel : MonoBehaviour
 									CancelInvoke("TimerLimaofAkind");
 									BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[12];
 								}
-								HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
+								HasilPerhitungan.text = HasilAKingOf5 + NilaiAKingOf5.text;
 								HasilPerhitungan.color = Color.gray;
 								bMouse = "6";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -452,7 +452,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiAKingOf5.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
+									HasilPerhitungan.text = HasilAKingOf5 + NilaiAKingOf5.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -508,7 +508,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiAKingOf5.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
+									HasilPerhitungan.text = HasilAKingOf5 + NilaiAKingOf5.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -571,7 +571,7 @@ public partial class MenuPanel : MonoBehaviour
 									CancelInvoke("TimerSTRFlush");
 									BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[32];
 								}
-								HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
+								HasilPerhitungan.text = HasilStraightFlush + NilaiStraightFlush.text;
 								HasilPerhitungan.color = Color.gray;
 								bMouse = "6";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -596,7 +596,7 @@ public partial class MenuPanel : MonoBehaviour
 						NilaiStraightFlush.text = Convert.ToString(nilaiKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
-							HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
+							HasilPerhitungan.text = HasilStraightFlush + NilaiStraightFlush.text;
 							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -652,7 +652,7 @@ public partial class MenuPanel : MonoBehaviour
 									CancelInvoke("TimerSTRFlush");
 									BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[32];
 								}
-								HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
+								HasilPerhitungan.text = HasilStraightFlush + NilaiStraightFlush.text;
 								HasilPerhitungan.color = Color.gray;
 								bMouse = "6";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -686,7 +686,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiStraightFlush.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
+									HasilPerhitungan.text = HasilStraightFlush + NilaiStraightFlush.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -742,7 +742,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiStraightFlush.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
+									HasilPerhitungan.text = HasilStraightFlush + NilaiStraightFlush.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -805,7 +805,7 @@ public partial class MenuPanel : MonoBehaviour
 									CancelInvoke("TimerEmpatofAkind");
 									BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[6];
 								}
-								HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
+								HasilPerhitungan.text = HasilAKingOf4 + NilaiAKingOf4.text;
 								HasilPerhitungan.color = Color.gray;
 								bMouse = "6";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -830,7 +830,7 @@ public partial class MenuPanel : MonoBehaviour
 						NilaiAKingOf4.text = Convert.ToString(nilaiKartu - 1);
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
-							HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
+							HasilPerhitungan.text = HasilAKingOf4 + NilaiAKingOf4.text;
 							HasilWin.text = Convert.ToString(menang + 1);
 						}
 						else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -886,7 +886,7 @@ public partial class MenuPanel : MonoBehaviour
 									CancelInvoke("TimerEmpatofAkind");
 									BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[6];
 								}
-								HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
+								HasilPerhitungan.text = HasilAKingOf4 + NilaiAKingOf4.text;
 								HasilPerhitungan.color = Color.gray;
 								bMouse = "6";
 								if (!IsInvoking("TimerTakeCoinWin"))
@@ -920,7 +920,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiAKingOf4.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
+									HasilPerhitungan.text = HasilAKingOf4 + NilaiAKingOf4.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -976,7 +976,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiAKingOf4.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
+									HasilPerhitungan.text = HasilAKingOf4 + NilaiAKingOf4.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1025,7 +1025,7 @@ public partial class MenuPanel : MonoBehaviour
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[18];
-							HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
+							HasilPerhitungan.text = HasilFullHouse + NilaiFullHouse.text;
 							HasilPerhitungan.color = Color.gray;			
 							bMouse = "6";
 							if (!IsInvoking("TimerTakeCoinWin"))
@@ -1066,7 +1066,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiFullHouse.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
+									HasilPerhitungan.text = HasilFullHouse + NilaiFullHouse.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1103,7 +1103,7 @@ public partial class MenuPanel : MonoBehaviour
 							NilaiFullHouse.text = Convert.ToString(nilaiKartu - 1);
 							if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 							{
-								HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
+								HasilPerhitungan.text = HasilFullHouse + NilaiFullHouse.text;
 								HasilWin.text = Convert.ToString(menang + 1);
 							}
 							else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1129,7 +1129,7 @@ public partial class MenuPanel : MonoBehaviour
 								NilaiFullHouse.text = Convert.ToString(nilaiKartu - 1);
 								if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 								{
-									HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
+									HasilPerhitungan.text = HasilFullHouse + NilaiFullHouse.text;
 									HasilWin.text = Convert.ToString(menang + 1);
 								}
 								else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1163,7 +1163,7 @@ public partial class MenuPanel : MonoBehaviour
 							NilaiFullHouse.text = Convert.ToString(nilaiKartu - 1);
 							if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 							{
-								HasilPerhitungan.text = "" + HasilFullHouse + NilaiFullHouse.text + "";
+								HasilPerhitungan.text = HasilFullHouse + NilaiFullHouse.text;
 								HasilWin.text = Convert.ToString(menang + 1);
 							}
 							else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1191,7 +1191,7 @@ public partial class MenuPanel : MonoBehaviour
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[20];
-							HasilPerhitungan.text = "" + HasilFlush + NilaiFlush.text + "";
+							HasilPerhitungan.text = HasilFlush + NilaiFlush.text;
 							HasilPerhitungan.color = Color.gray;
 							bMouse = "6";
 							if (!IsInvoking("TimerTakeCoinWin"))
@@ -1215,7 +1215,7 @@ public partial class MenuPanel : MonoBehaviour
 					NilaiFlush.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilFlush + NilaiFlush.text + "";
+						HasilPerhitungan.text = HasilFlush + NilaiFlush.text;
 						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1240,7 +1240,7 @@ public partial class MenuPanel : MonoBehaviour
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[30];
-							HasilPerhitungan.text = "" + HasilStraight + NilaiStraight.text + "";
+							HasilPerhitungan.text = HasilStraight + NilaiStraight.text;
 							HasilPerhitungan.color = Color.gray;
 							bMouse = "6";
 							if (!IsInvoking("TimerTakeCoinWin"))
@@ -1264,7 +1264,7 @@ public partial class MenuPanel : MonoBehaviour
 					NilaiStraight.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilStraight + NilaiStraight.text + "";
+						HasilPerhitungan.text = HasilStraight + NilaiStraight.text;
 						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1289,7 +1289,7 @@ public partial class MenuPanel : MonoBehaviour
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[4];
-							HasilPerhitungan.text = "" + HasilAKingOf3 + NilaiAKingOf3.text + "";
+							HasilPerhitungan.text = HasilAKingOf3 + NilaiAKingOf3.text;
 							HasilPerhitungan.color = Color.gray;
 							bMouse = "6";
 							if (!IsInvoking("TimerTakeCoinWin"))
@@ -1313,7 +1313,7 @@ public partial class MenuPanel : MonoBehaviour
                     NilaiAKingOf3.text = Convert.ToString(nilaiKartu-1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilAKingOf3 + NilaiAKingOf3.text + "";
+						HasilPerhitungan.text = HasilAKingOf3 + NilaiAKingOf3.text;
 						HasilWin.text = Convert.ToString(menang+1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1338,7 +1338,7 @@ public partial class MenuPanel : MonoBehaviour
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[2];
-							HasilPerhitungan.text = "" + HasilPair2 + NilaiPair2.text + "";
+							HasilPerhitungan.text = HasilPair2 + NilaiPair2.text;
 							HasilPerhitungan.color = Color.gray;
 							bMouse = "6";
 							if (!IsInvoking("TimerTakeCoinWin"))
@@ -1362,7 +1362,7 @@ public partial class MenuPanel : MonoBehaviour
                     NilaiPair2.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilPair2 + NilaiPair2.text + "";
+						HasilPerhitungan.text = HasilPair2 + NilaiPair2.text;
 						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1387,7 +1387,7 @@ public partial class MenuPanel : MonoBehaviour
 						if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 						{
 							BackgroundHasilPlay.sprite = BackgroundHasilPlaySprites[0];
-							HasilPerhitungan.text = "" + HasilAcePair + NilaiAcePair.text + "";
+							HasilPerhitungan.text = HasilAcePair + NilaiAcePair.text;
 							HasilPerhitungan.color = Color.gray;
 							bMouse = "6";
 							if (!IsInvoking("TimerTakeCoinWin"))
@@ -1411,7 +1411,7 @@ public partial class MenuPanel : MonoBehaviour
                     NilaiAcePair.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilAcePair + NilaiAcePair.text + "";
+						HasilPerhitungan.text = HasilAcePair + NilaiAcePair.text;
 						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1462,7 +1462,7 @@ public partial class MenuPanel : MonoBehaviour
 					NilaiRoyalFlush.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilRoyalFlush + NilaiRoyalFlush.text + "";
+						HasilPerhitungan.text = HasilRoyalFlush + NilaiRoyalFlush.text;
 						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1522,7 +1522,7 @@ public partial class MenuPanel : MonoBehaviour
 					NilaiAKingOf5.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilAKingOf5 + NilaiAKingOf5.text + "";
+						HasilPerhitungan.text = HasilAKingOf5 + NilaiAKingOf5.text;
 						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1578,7 +1578,7 @@ public partial class MenuPanel : MonoBehaviour
 					NilaiStraightFlush.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilStraightFlush + NilaiStraightFlush.text + "";
+						HasilPerhitungan.text = HasilStraightFlush + NilaiStraightFlush.text;
 						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
@@ -1634,7 +1634,7 @@ public partial class MenuPanel : MonoBehaviour
 					NilaiAKingOf4.text = Convert.ToString(nilaiKartu - 1);
 					if (DataGlobal.instance.PilihanTipeGame == "Allnew")
 					{
-						HasilPerhitungan.text = "" + HasilAKingOf4 + NilaiAKingOf4.text + "";
+						HasilPerhitungan.text = HasilAKingOf4 + NilaiAKingOf4.text;
 						HasilWin.text = Convert.ToString(menang + 1);
 					}
 					else if (DataGlobal.instance.PilihanTipeGame == "Original")
