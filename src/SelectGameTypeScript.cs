@@ -377,36 +377,36 @@ public class SelectGameTypeScript : MonoBehaviour
         // Kartu needs at least 15 renderers. Indices 0 to 6 form a zigzag 57 units apart,
         // alternating between y -34 and -52. Indices 7 to 14 sit on one line at y -34, with 8 to
         // 14 spaced 34 apart.
-        Kartu[0].GetComponent<Transform>().localPosition = new Vector2(-170, -34);
-        Kartu[0].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[1].GetComponent<Transform>().localPosition = new Vector2(-113, -52);
-        Kartu[1].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[2].GetComponent<Transform>().localPosition = new Vector2(-56, -34);
-        Kartu[2].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[3].GetComponent<Transform>().localPosition = new Vector2(1, -52);
-        Kartu[3].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[4].GetComponent<Transform>().localPosition = new Vector2(58, -34);
-        Kartu[4].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[5].GetComponent<Transform>().localPosition = new Vector2(115, -52);
-        Kartu[5].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[6].GetComponent<Transform>().localPosition = new Vector2(172, -34);
-        Kartu[6].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[7].GetComponent<Transform>().localPosition = new Vector2(160, -34);
-        Kartu[7].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[8].GetComponent<Transform>().localPosition = new Vector2(-160, -34);
-        Kartu[8].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[9].GetComponent<Transform>().localPosition = new Vector2(-126, -34);
-        Kartu[9].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[10].GetComponent<Transform>().localPosition = new Vector2(-92, -34);
-        Kartu[10].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[11].GetComponent<Transform>().localPosition = new Vector2(-58, -34);
-        Kartu[11].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[12].GetComponent<Transform>().localPosition = new Vector2(-24, -34);
-        Kartu[12].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[13].GetComponent<Transform>().localPosition = new Vector2(10, -34);
-        Kartu[13].GetComponent<Transform>().localScale = new Vector2(39, 45);
-        Kartu[14].GetComponent<Transform>().localPosition = new Vector2(44, -34);
-        Kartu[14].GetComponent<Transform>().localScale = new Vector2(39, 45);
+        Kartu[0].transform.localPosition = new Vector2(-170, -34);
+        Kartu[0].transform.localScale = new Vector2(39, 45);
+        Kartu[1].transform.localPosition = new Vector2(-113, -52);
+        Kartu[1].transform.localScale = new Vector2(39, 45);
+        Kartu[2].transform.localPosition = new Vector2(-56, -34);
+        Kartu[2].transform.localScale = new Vector2(39, 45);
+        Kartu[3].transform.localPosition = new Vector2(1, -52);
+        Kartu[3].transform.localScale = new Vector2(39, 45);
+        Kartu[4].transform.localPosition = new Vector2(58, -34);
+        Kartu[4].transform.localScale = new Vector2(39, 45);
+        Kartu[5].transform.localPosition = new Vector2(115, -52);
+        Kartu[5].transform.localScale = new Vector2(39, 45);
+        Kartu[6].transform.localPosition = new Vector2(172, -34);
+        Kartu[6].transform.localScale = new Vector2(39, 45);
+        Kartu[7].transform.localPosition = new Vector2(160, -34);
+        Kartu[7].transform.localScale = new Vector2(39, 45);
+        Kartu[8].transform.localPosition = new Vector2(-160, -34);
+        Kartu[8].transform.localScale = new Vector2(39, 45);
+        Kartu[9].transform.localPosition = new Vector2(-126, -34);
+        Kartu[9].transform.localScale = new Vector2(39, 45);
+        Kartu[10].transform.localPosition = new Vector2(-92, -34);
+        Kartu[10].transform.localScale = new Vector2(39, 45);
+        Kartu[11].transform.localPosition = new Vector2(-58, -34);
+        Kartu[11].transform.localScale = new Vector2(39, 45);
+        Kartu[12].transform.localPosition = new Vector2(-24, -34);
+        Kartu[12].transform.localScale = new Vector2(39, 45);
+        Kartu[13].transform.localPosition = new Vector2(10, -34);
+        Kartu[13].transform.localScale = new Vector2(39, 45);
+        Kartu[14].transform.localPosition = new Vector2(44, -34);
+        Kartu[14].transform.localScale = new Vector2(39, 45);
 
         // Only the first switch, while PilihanTipeGame is still empty, calls
         // MulaiAllnewBackground. Later switches only overwrite the value, so that call never
@@ -659,13 +659,13 @@ public class SelectGameTypeScript : MonoBehaviour
                 // Moves leftover credit back into the deposit at the room multiplier. For example,
                 // credit "5", lbKali "10" and deposit "100" give 5 * 10 + 100 = 150.
                 int credit = int.Parse(MenuPanel.instance.AngkaCredit.text);
-                int depo = int.Parse(MenuPanel.instance.AngkaDeposit.text);
+                int deposit = int.Parse(MenuPanel.instance.AngkaDeposit.text);
                 // lbKali is a string, so it is parsed like the two label texts.
                 int kali = int.Parse(MenuPanel.instance.lbKali);
                 // Multiplication happens in the default unchecked int context, so a product beyond
                 // the int range wraps instead of throwing.
-                depo = (credit * kali) + depo;
-                MenuPanel.instance.AngkaDeposit.text = depo.ToString();
+                deposit = (credit * kali) + deposit;
+                MenuPanel.instance.AngkaDeposit.text = deposit.ToString();
                 // Credit is reset to "0" right after the transfer, so calling this method again
                 // does not add the same credit twice.
                 MenuPanel.instance.AngkaCredit.text = "0";
@@ -749,36 +749,36 @@ public class SelectGameTypeScript : MonoBehaviour
 
         // Allnew spaces indices 0 to 6 by 70 units, zigzagging between y 7 and -9, and spaces
         // indices 8 to 14 by 37 at y 3. Scale grows from 39 by 45 to 46 by 46.
-        Kartu[0].GetComponent<Transform>().localPosition = new Vector2(-210, 7);
-        Kartu[0].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[1].GetComponent<Transform>().localPosition = new Vector2(-140, -9);
-        Kartu[1].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[2].GetComponent<Transform>().localPosition = new Vector2(-70, 7);
-        Kartu[2].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[3].GetComponent<Transform>().localPosition = new Vector2(0, -9);
-        Kartu[3].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[4].GetComponent<Transform>().localPosition = new Vector2(70, 7);
-        Kartu[4].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[5].GetComponent<Transform>().localPosition = new Vector2(140, -9);
-        Kartu[5].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[6].GetComponent<Transform>().localPosition = new Vector2(210, 7);
-        Kartu[6].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[7].GetComponent<Transform>().localPosition = new Vector2(174, 3);
-        Kartu[7].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[8].GetComponent<Transform>().localPosition = new Vector2(-174, 3);
-        Kartu[8].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[9].GetComponent<Transform>().localPosition = new Vector2(-137, 3);
-        Kartu[9].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[10].GetComponent<Transform>().localPosition = new Vector2(-100, 3);
-        Kartu[10].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[11].GetComponent<Transform>().localPosition = new Vector2(-63, 3);
-        Kartu[11].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[12].GetComponent<Transform>().localPosition = new Vector2(-26, 3);
-        Kartu[12].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[13].GetComponent<Transform>().localPosition = new Vector2(11, 3);
-        Kartu[13].GetComponent<Transform>().localScale = new Vector2(46, 46);
-        Kartu[14].GetComponent<Transform>().localPosition = new Vector2(48, 3);
-        Kartu[14].GetComponent<Transform>().localScale = new Vector2(46, 46);
+        Kartu[0].transform.localPosition = new Vector2(-210, 7);
+        Kartu[0].transform.localScale = new Vector2(46, 46);
+        Kartu[1].transform.localPosition = new Vector2(-140, -9);
+        Kartu[1].transform.localScale = new Vector2(46, 46);
+        Kartu[2].transform.localPosition = new Vector2(-70, 7);
+        Kartu[2].transform.localScale = new Vector2(46, 46);
+        Kartu[3].transform.localPosition = new Vector2(0, -9);
+        Kartu[3].transform.localScale = new Vector2(46, 46);
+        Kartu[4].transform.localPosition = new Vector2(70, 7);
+        Kartu[4].transform.localScale = new Vector2(46, 46);
+        Kartu[5].transform.localPosition = new Vector2(140, -9);
+        Kartu[5].transform.localScale = new Vector2(46, 46);
+        Kartu[6].transform.localPosition = new Vector2(210, 7);
+        Kartu[6].transform.localScale = new Vector2(46, 46);
+        Kartu[7].transform.localPosition = new Vector2(174, 3);
+        Kartu[7].transform.localScale = new Vector2(46, 46);
+        Kartu[8].transform.localPosition = new Vector2(-174, 3);
+        Kartu[8].transform.localScale = new Vector2(46, 46);
+        Kartu[9].transform.localPosition = new Vector2(-137, 3);
+        Kartu[9].transform.localScale = new Vector2(46, 46);
+        Kartu[10].transform.localPosition = new Vector2(-100, 3);
+        Kartu[10].transform.localScale = new Vector2(46, 46);
+        Kartu[11].transform.localPosition = new Vector2(-63, 3);
+        Kartu[11].transform.localScale = new Vector2(46, 46);
+        Kartu[12].transform.localPosition = new Vector2(-26, 3);
+        Kartu[12].transform.localScale = new Vector2(46, 46);
+        Kartu[13].transform.localPosition = new Vector2(11, 3);
+        Kartu[13].transform.localScale = new Vector2(46, 46);
+        Kartu[14].transform.localPosition = new Vector2(48, 3);
+        Kartu[14].transform.localScale = new Vector2(46, 46);
 
         // Same first-run rule as in the Original layout: only an empty PilihanTipeGame triggers
         // MulaiAllnewBackground, and both branches store the same value.
