@@ -115,7 +115,6 @@ public class AllTable : MonoBehaviour
             PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
             yield break;
         }
-        meja = new MejaArray();
         meja = JsonUtility.FromJson<MejaArray>(www.downloadHandler.text);
 
         // Every pooled row is hidden first, so rows beyond the new count stay hidden. With 5 rows
@@ -165,17 +164,17 @@ public class AllTable : MonoBehaviour
             // others black. Each token is prefixed with a space, so the result starts with a
             // space.
             string[] strArray = DetailTable[i].history.text.Split(' ');
-            for (int aaa = 0; aaa < strArray.Length; aaa++)
+            for (int j = 0; j < strArray.Length; j++)
             {
-                if (strArray[aaa].Equals("RFM") || strArray[aaa].Equals("RFM1") || strArray[aaa].Equals("RFM2") || strArray[aaa].Equals("RFM3") || strArray[aaa].Equals("RF") || strArray[aaa].Equals("RF1") || strArray[aaa].Equals("RF2") || strArray[aaa].Equals("RF3") || strArray[aaa].Equals("5K") || strArray[aaa].Equals("5K1") || strArray[aaa].Equals("5K2") || strArray[aaa].Equals("5K3") || strArray[aaa].Equals("STRM") || strArray[aaa].Equals("STRM1") || strArray[aaa].Equals("STRM2") || strArray[aaa].Equals("STRM3") || strArray[aaa].Equals("STR") || strArray[aaa].Equals("STR1") || strArray[aaa].Equals("STR2") || strArray[aaa].Equals("STR3") || strArray[aaa].Equals("JPSTR") || strArray[aaa].Equals("JPSTR1") || strArray[aaa].Equals("JPSTR2") || strArray[aaa].Equals("JPSTR3") || strArray[aaa].Equals("JP5K") || strArray[aaa].Equals("JP5K1") || strArray[aaa].Equals("JP5K2") || strArray[aaa].Equals("JP5K3") || strArray[aaa].Equals("JPRF") || strArray[aaa].Equals("JPRF1") || strArray[aaa].Equals("JPRF2") || strArray[aaa].Equals("JPRF3"))
+                if (strArray[j].Equals("RFM") || strArray[j].Equals("RFM1") || strArray[j].Equals("RFM2") || strArray[j].Equals("RFM3") || strArray[j].Equals("RF") || strArray[j].Equals("RF1") || strArray[j].Equals("RF2") || strArray[j].Equals("RF3") || strArray[j].Equals("5K") || strArray[j].Equals("5K1") || strArray[j].Equals("5K2") || strArray[j].Equals("5K3") || strArray[j].Equals("STRM") || strArray[j].Equals("STRM1") || strArray[j].Equals("STRM2") || strArray[j].Equals("STRM3") || strArray[j].Equals("STR") || strArray[j].Equals("STR1") || strArray[j].Equals("STR2") || strArray[j].Equals("STR3") || strArray[j].Equals("JPSTR") || strArray[j].Equals("JPSTR1") || strArray[j].Equals("JPSTR2") || strArray[j].Equals("JPSTR3") || strArray[j].Equals("JP5K") || strArray[j].Equals("JP5K1") || strArray[j].Equals("JP5K2") || strArray[j].Equals("JP5K3") || strArray[j].Equals("JPRF") || strArray[j].Equals("JPRF1") || strArray[j].Equals("JPRF2") || strArray[j].Equals("JPRF3"))
                 {
-                    strArray[aaa] = "<color=red>" + strArray[aaa] + "</color>";
+                    strArray[j] = "<color=red>" + strArray[j] + "</color>";
                 }
                 else
                 {
-                    strArray[aaa] = "<color=black>" + strArray[aaa] + "</color>";
+                    strArray[j] = "<color=black>" + strArray[j] + "</color>";
                 }
-                histori += " " + strArray[aaa];
+                histori += " " + strArray[j];
             }
             // Every 1, 2 or 3 in the whole string becomes a superscript, including digits in black
             // tokens. "RF2 13" becomes "RF²" and "¹³".

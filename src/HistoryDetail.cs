@@ -90,18 +90,18 @@ public class HistoryDetail : MonoBehaviour
 
         // Holds seven 2-character codes back to back, suit letter then rank, e.g. "hK" then "d7";
         // 14 characters are consumed.
-        string hasiltembak = dataKartu[id - 1];
+        string sisaKartu = dataKartu[id - 1];
         for (int i = 0; i < 7; i++)
         {            
-            kartu[i].sprite = GambarKartu(hasiltembak.Substring(0, 2));
-            hasiltembak = hasiltembak.Substring(2);
+            kartu[i].sprite = GambarKartu(sisaKartu.Substring(0, 2));
+            sisaKartu = sisaKartu.Substring(2);
         }
 
         // Holds two 1-based card positions: the first character is one, the rest of the string the
         // other, so "36" dims cards 3 and 6.
-        string hasilTaruh = dataTutup[id - 1];
-        kartu[int.Parse(hasilTaruh.Substring(0, 1)) - 1].color = warnaGelap;
-        kartu[int.Parse(hasilTaruh.Substring(1))-1].color = warnaGelap;
+        string posisiTutup = dataTutup[id - 1];
+        kartu[int.Parse(posisiTutup.Substring(0, 1)) - 1].color = warnaGelap;
+        kartu[int.Parse(posisiTutup.Substring(1))-1].color = warnaGelap;
     }
 
     /// <summary>
@@ -111,91 +111,91 @@ public class HistoryDetail : MonoBehaviour
     /// </summary>
     Sprite GambarKartu(string data)
     {
-        Sprite background = MenuPanel.instance.club[0]; ;
+        Sprite gambar = MenuPanel.instance.club[0];
         switch (data.Substring(0, 1))
         {
 
             case "c":
                 if (data.Substring(1, 1) == "A")
                 {
-                    background = MenuPanel.instance.club[1];
+                    gambar = MenuPanel.instance.club[1];
                     break;
                 }
                 else if (data.Substring(1, 1) == "J")
                 {
-                    background = MenuPanel.instance.club[10];
+                    gambar = MenuPanel.instance.club[10];
                     break;
                 }
                 else if (data.Substring(1, 1) == "Q")
                 {
-                    background = MenuPanel.instance.club[11];
+                    gambar = MenuPanel.instance.club[11];
                     break;
                 }
                 else if (data.Substring(1, 1) == "K")
                 {
-                    background = MenuPanel.instance.club[12];
+                    gambar = MenuPanel.instance.club[12];
                     break;
                 }
                 else
                 {
-                    background = MenuPanel.instance.club[int.Parse(data.Substring(1, 1))];
+                    gambar = MenuPanel.instance.club[int.Parse(data.Substring(1, 1))];
                     break;
-                };
+                }
 
             case "d":
                 {
                     if (data.Substring(1, 1) == "A")
                     {
-                        background = MenuPanel.instance.diamond[1];
+                        gambar = MenuPanel.instance.diamond[1];
                         break;
                     }
                     else if (data.Substring(1, 1) == "J")
                     {
-                        background = MenuPanel.instance.diamond[10];
+                        gambar = MenuPanel.instance.diamond[10];
                         break;
                     }
                     else if (data.Substring(1, 1) == "Q")
                     {
-                        background = MenuPanel.instance.diamond[11];
+                        gambar = MenuPanel.instance.diamond[11];
                         break;
                     }
                     else if (data.Substring(1, 1) == "K")
                     {
-                        background = MenuPanel.instance.diamond[12];
+                        gambar = MenuPanel.instance.diamond[12];
                         break;
                     }
                     else
                     {
-                        background = MenuPanel.instance.diamond[int.Parse(data.Substring(1, 1))];
+                        gambar = MenuPanel.instance.diamond[int.Parse(data.Substring(1, 1))];
                         break;
-                    };
+                    }
                 }
 
             case "h":
                 {
                     if (data.Substring(1, 1) == "A")
                     {
-                        background = MenuPanel.instance.heart[1];
+                        gambar = MenuPanel.instance.heart[1];
                         break;
                     }
                     else if (data.Substring(1, 1) == "J")
                     {
-                        background = MenuPanel.instance.heart[10];
+                        gambar = MenuPanel.instance.heart[10];
                         break;
                     }
                     else if (data.Substring(1, 1) == "Q")
                     {
-                        background = MenuPanel.instance.heart[11];
+                        gambar = MenuPanel.instance.heart[11];
                         break;
                     }
                     else if (data.Substring(1, 1) == "K")
                     {
-                        background = MenuPanel.instance.heart[12];
+                        gambar = MenuPanel.instance.heart[12];
                         break;
                     }
                     else
                     {
-                        background = MenuPanel.instance.heart[int.Parse(data.Substring(1, 1))];
+                        gambar = MenuPanel.instance.heart[int.Parse(data.Substring(1, 1))];
                         break;
                     }
                 }
@@ -204,46 +204,46 @@ public class HistoryDetail : MonoBehaviour
                 {
                     if (data.Substring(1, 1) == "A")
                     {
-                        background = MenuPanel.instance.spade[1];
+                        gambar = MenuPanel.instance.spade[1];
                         break;
                     }
                     else if (data.Substring(1, 1) == "J")
                     {
-                        background = MenuPanel.instance.spade[10];
+                        gambar = MenuPanel.instance.spade[10];
                         break;
                     }
                     else if (data.Substring(1, 1) == "Q")
                     {
-                        background = MenuPanel.instance.spade[11];
+                        gambar = MenuPanel.instance.spade[11];
                         break;
                     }
                     else if (data.Substring(1, 1) == "K")
                     {
-                        background = MenuPanel.instance.spade[12];
+                        gambar = MenuPanel.instance.spade[12];
                         break;
                     }
                     else
                     {
-                        background = MenuPanel.instance.spade[int.Parse(data.Substring(1, 1))];
+                        gambar = MenuPanel.instance.spade[int.Parse(data.Substring(1, 1))];
                         break;
-                    };
+                    }
                 }
             case "j":
                 {
                     if (data.Substring(1, 1) == "B")
                     {
-                        background = MenuPanel.instance.joker[0];
+                        gambar = MenuPanel.instance.joker[0];
                         break;
                     }
                     else if (data.Substring(1, 1) == "R")
                     {
-                        background = MenuPanel.instance.joker[1];
+                        gambar = MenuPanel.instance.joker[1];
                         break;
                     }
                     break;
                 }
-        };
-        return background;
+        }
+        return gambar;
     }
 
     public void OpenHistory(int PilihanMeja)
@@ -266,7 +266,6 @@ public class HistoryDetail : MonoBehaviour
             yield break;
         }
 
-        data = new CekHistori();
         data = JsonUtility.FromJson<CekHistori>(www.downloadHandler.text);
 
         foreach (HistoriDetail para in data.histori)
@@ -319,7 +318,7 @@ public class HistoryDetail : MonoBehaviour
             if(availableTable.Count < i)
             {
                 var objA = Instantiate(tableToSpawn, tableArea);
-                var script = objA.GetComponent < TableHistory>();
+                var script = objA.GetComponent<TableHistory>();
                 availableTable.Add(script);
                 buttons.Add(script.GetComponent<Image>());
             }

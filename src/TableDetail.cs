@@ -101,7 +101,6 @@ public class TableDetail : MonoBehaviour
             PeringatanPlay.instance.PopupText("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA");
             yield break;
         }
-        DataMeja = new GetDataMeja();
         DataMeja = JsonUtility.FromJson<GetDataMeja>(apiData.downloadHandler.text);
 
         if (AESEncrypt.Decrypt(DataMeja.Meja[0].user) != "")
@@ -163,16 +162,16 @@ public class TableDetail : MonoBehaviour
             MenuPanel.instance.lEnam = AESEncrypt.Decrypt(DataMeja.Meja[0].l6);
             MenuPanel.instance.lTujuh = AESEncrypt.Decrypt(DataMeja.Meja[0].l7);
 
-            string enkrip = AESEncrypt.Decrypt(DataMeja.Meja[0].data);
-            MenuPanel.instance.eData = enkrip;
+            string dataKartu = AESEncrypt.Decrypt(DataMeja.Meja[0].data);
+            MenuPanel.instance.eData = dataKartu;
 
-            MenuPanel.instance.bSatu = enkrip.Substring(0, 2);
-            MenuPanel.instance.bDua = enkrip.Substring(2, 2);
-            MenuPanel.instance.bTiga = enkrip.Substring(4, 2);
-            MenuPanel.instance.bEmpat = enkrip.Substring(6, 2);
-            MenuPanel.instance.bLima = enkrip.Substring(8, 2);
-            MenuPanel.instance.bEnam = enkrip.Substring(10, 2);
-            MenuPanel.instance.bTujuh = enkrip.Substring(12, 2);
+            MenuPanel.instance.bSatu = dataKartu.Substring(0, 2);
+            MenuPanel.instance.bDua = dataKartu.Substring(2, 2);
+            MenuPanel.instance.bTiga = dataKartu.Substring(4, 2);
+            MenuPanel.instance.bEmpat = dataKartu.Substring(6, 2);
+            MenuPanel.instance.bLima = dataKartu.Substring(8, 2);
+            MenuPanel.instance.bEnam = dataKartu.Substring(10, 2);
+            MenuPanel.instance.bTujuh = dataKartu.Substring(12, 2);
 
             if (DataGlobal.instance.PilihanTipeGame == "Allnew")
             {
@@ -191,7 +190,7 @@ public class TableDetail : MonoBehaviour
                 MenuPanel.instance.TombolGantung.interactable = true;
 
                 MenuPanel.instance.BackgroundHasilPlay.gameObject.SetActive(true);
-                MenuPanel.instance.BackgroundHasilPlay.sprite = MenuPanel.instance.BackgroundHasilPlay.sprite = MenuPanel.instance.BackgroundHasilPlaySprites[22];
+                MenuPanel.instance.BackgroundHasilPlay.sprite = MenuPanel.instance.BackgroundHasilPlaySprites[22];
 
                 if (MenuPanel.instance.TombolBetCollect.interactable == false)
                 {
