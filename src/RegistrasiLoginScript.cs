@@ -49,15 +49,15 @@ public class RegistrasiLoginScript : MonoBehaviour
         }
         // Whitespace anywhere counts, including leading or trailing. "a b c" has 2 and is
         // rejected, while "ab c" passes.
-        int hitung = 0;
+        int jumlahSpasi = 0;
         for (int i = 0; i < username.text.Length; i++)
         {
             if (char.IsWhiteSpace(username.text[i]))
             {
-                hitung += 1;
+                jumlahSpasi += 1;
             }
         }
-        if (hitung > 1)
+        if (jumlahSpasi > 1)
         {
             Peringatan.instance.PopupText("USERNAME YANG DIPERBOLEHKAN\n3 SAMPAI 15 HURUF / ANGKA\nDAN\nMAKSIMUM 1 SPASI");
             return;
@@ -78,11 +78,9 @@ public class RegistrasiLoginScript : MonoBehaviour
             Peringatan.instance.PopupText("PEMBUATAN PASSWORD\nMINIMAL 6 DIGIT DAN MAKSIMAL 8 DIGIT");
             return;
         }
-        string A = password.text;
-        string B = repassword.text;
         // This is an ordinal, case-sensitive match. An empty repassword fails here because the
         // password is already known to be non-empty.
-        if (A == B)
+        if (password.text == repassword.text)
         {
             CekRegistrasi1();
         }
@@ -198,18 +196,18 @@ public class RegistrasiLoginScript : MonoBehaviour
             Peringatan.instance.PopupText("NOMER HP BELUM DIISI");
             return;
         }
-        string E;
+        string alamatEmail;
         // An empty email is sent as an empty string, which is still encrypted like the other
         // fields.
         if (email.text.Length == 0)
         {
-            E = "";
+            alamatEmail = "";
         }
         else
         {
-            E = email.text;
+            alamatEmail = email.text;
         }
-        StartCoroutine(Registrasi(username.text, password.text, bank.options[bank.value].text, namarekening.text, nomerrekening.text, nomerhandphone.text, E));
+        StartCoroutine(Registrasi(username.text, password.text, bank.options[bank.value].text, namarekening.text, nomerrekening.text, nomerhandphone.text, alamatEmail));
     }
 
     IEnumerator Registrasi(string _username, string _password, string _bank, string _namarekening, string _nomerrekening, string _nomerhandphone, string _email)

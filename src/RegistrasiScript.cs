@@ -49,15 +49,15 @@ public class RegistrasiScript : MonoBehaviour
         }
         // Spaces are counted anywhere in the name, ends included. One space is allowed and two are
         // rejected, for example " ab c".
-        int hitung = 0;
+        int jumlahSpasi = 0;
         for (int i = 0; i < username.text.Length; i++)
         {
             if (char.IsWhiteSpace(username.text[i]))
             {
-                hitung += 1;
+                jumlahSpasi += 1;
             }
         }
-        if (hitung > 1)
+        if (jumlahSpasi > 1)
         {
             PeringatanPlay.instance.PopupText("USERNAME YANG DIPERBOLEHKAN\n3 SAMPAI 15 HURUF / ANGKA\nDAN\nMAKSIMUM 1 SPASI");
             return;
@@ -78,11 +78,9 @@ public class RegistrasiScript : MonoBehaviour
             PeringatanPlay.instance.PopupText("PEMBUATAN PASSWORD\nMINIMAL 6 DIGIT DAN MAKSIMAL 8 DIGIT");
             return;
         }
-        string A = password.text;
-        string B = repassword.text;
         // The comparison is exact and case-sensitive. An empty repeat entry fails here because the
         // password is already non-empty.
-        if (A == B)
+        if (password.text == repassword.text)
         {
             CekRegistrasi1();
         }
@@ -198,17 +196,17 @@ public class RegistrasiScript : MonoBehaviour
             PeringatanPlay.instance.PopupText("NOMER HP BELUM DIISI");
             return;
         }
-        string E;
+        string alamatEmail;
         // An empty email is sent as "Tidak ada" rather than as an empty value.
         if (email.text.Length == 0)
         {
-            E = "Tidak ada";
+            alamatEmail = "Tidak ada";
         }
         else
         {
-            E = email.text;
+            alamatEmail = email.text;
         }
-        StartCoroutine(Registrasi(username.text, password.text, bank.options[bank.value].text, namarekening.text, nomerrekening.text, nomerhandphone.text, E));
+        StartCoroutine(Registrasi(username.text, password.text, bank.options[bank.value].text, namarekening.text, nomerrekening.text, nomerhandphone.text, alamatEmail));
     }
 
     IEnumerator Registrasi(string _username, string _password, string _bank, string _namarekening, string _nomerrekening, string _nomerhandphone, string _email)
